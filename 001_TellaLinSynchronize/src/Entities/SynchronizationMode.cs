@@ -1,0 +1,10 @@
+namespace TellaLin.Synchronize.Entities
+{
+  public enum SynchronizationMode
+  {
+    DownloadTimeEntries,
+    DownloadProjects,
+    UploadTimeEntries,
+    UploadProjects
+  }
+}

@@ -1,0 +1,10 @@
+namespace TellaLin.Wpf.Common.UI.Events
+{
+    public class CancelRecordingEvent
+    {
+        public CancelRecordingEvent()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace TellaLin.SyncService.Core {
+    public enum AuthenticationFailure {
+        UnexpectedException,
+        NoDatabaseConnection,
+        NoRemoteConnection,
+        UserProfileNotFound,
+        IncorrectPassword,
+        InsufficientRightsToSwitchIdentity,
+        IdentityProfileNotFound,
+        PasswordRequired
+    }
+}

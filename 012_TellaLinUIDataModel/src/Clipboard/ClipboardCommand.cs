@@ -1,0 +1,9 @@
+namespace TellaLin.UIDataModel.Clipboard
+{
+    public enum ClipboardCommand
+    {
+        None,
+        Move,
+        Copy
+    }
+}

@@ -1,0 +1,10 @@
+namespace TellaLin.UIDataModel.Reports
+{
+    public enum ReportType
+    {
+        UserBased,
+        ProjectBased,
+        SummaryBased,
+        SummaryDetailBased
+    }
+}

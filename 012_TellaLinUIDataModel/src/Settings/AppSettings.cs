@@ -1,0 +1,24 @@
+using System.Configuration;
+
+namespace TellaLin.UIDataModel.Settings
+{
+    public enum AppBuildInfo
+    {
+        DebugBuild,
+        NightlyBuild,
+        BetaBuild,
+        ReleaseBuild
+    }
+
+    public class AppSettings : ConfigurationSection
+    {
+        public const string Section = "uipAppSettings";
+
+        [ConfigurationProperty("buildInfo", DefaultValue = "NightlyBuild", IsRequired = true, IsKey = false)]
+        public AppBuildInfo BuildInfo
+        {
+            get { return (AppBuildInfo) this["buildInfo"]; }
+            set { this["buildInfo"] = value; }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TellaLin.UIDataModel.Settings
+{
+    public enum TpProduct
+    {
+        TellaLinPro,
+        TellaLinOne,
+        TellaLinTeam
+    }
+}

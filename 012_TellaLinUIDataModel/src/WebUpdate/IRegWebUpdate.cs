@@ -1,0 +1,23 @@
+namespace TellaLin.UIDataModel.WebUpdate
+{
+    using System;
+
+    using TellaLin.Utilities;
+
+    public interface IRegWebUpdate
+    {
+        #region Public Properties
+
+        bool IsWebUpdateCheckActive { get; set; }
+
+        DateTime LastWebUpdateCheck { get; set; }
+
+        WebUpdateCheckEnum WebUpdateCheckEnum { get; set; }
+
+        int TimeSpanInDaysBetweenCheck { get; set; }
+
+        bool NeedToCheckForUpdates { get; }
+
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+namespace TellaLin.UIDataModel.WebUpdate
+{
+    public enum WebUpdateCheckEnum
+    {
+        None,
+
+        Release,
+
+        Beta,
+
+        NightlyBuild
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using NUnit.Framework;
+using TellaLin.SyncService.Dto;
+using TellaLin.SyncService.NUnits.TpSyncService;
+
+namespace TellaLin.SyncService.NUnits {
+    [TestFixture]
+    public class SyncTimeEntriesTests {
+        [Test]
+        public void ApplyTimeEntries() {
+            var authentication = new Core.TpAuthentication(new CultureInfo("de-DE"), "testuser", null);
+
+            ProjectDto project = new ProjectDto {
+                Id = Guid.NewGuid(), BackgroundColor = long.MaxValue, Currency = "@", ProjectName = "p1", TaskList = new List<TaskDto>{
+                   new TaskDto{Id = Guid.NewGuid(), IsDeleted = false, TaskName = "p1-t1"}
+                }
+            };
+
+            TaskDto task1 = new TaskDto { Id = Guid.NewGuid(), IsDeleted = false, TaskName = "t1" };
+            TaskDto task2 = new TaskDto { Id = Guid.NewGuid(), IsDeleted = false, TaskName = "t2" };
+
+            TimeEntryDto te1 = new TimeEntryDto {
+                LogonTime = DateTime.Today.AddHours(8),
+                LogoffTime = DateTime.Today.AddHours(12),
+                ProjectId = project.Id,
+                TaskId = project.TaskList.First().Id,
+                Description = "First project - first task"
+            };
+
+            TimeEntryDto te2 = new TimeEntryDto {
+                LogonTime = DateTime.Today.AddDays(-1).AddHours(8),
+                LogoffTime = DateTime.Today.AddDays(-1).AddHours(12),
+                ProjectId = project.Id,
+                TaskId = task1.Id,
+                Description = "First project - Common task 1"
+            };
+
+            var callback = new SyncCallback();
+
+            ServiceLocator.TpSyncService(callback, service => {
+                service.ApplyTimeEntries(authentication, new[]{te1, te2}, new[]{project}, new[]{task1,task2});
+                callback.EndCallbackEvent.WaitOne();
+            });
+        }
+    }
+}

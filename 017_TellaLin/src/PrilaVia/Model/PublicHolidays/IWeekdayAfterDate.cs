@@ -1,0 +1,11 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+	public interface IWeekdayAfterDate : IFixHoliday
+	{
+		int WeekDay
+		{
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+	public interface IWeekdayAfterHoliday : INumberedHoliday
+	{
+		int WeekDay
+		{
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace TellaLin.Dao.Core
+{
+	public enum Confidentiality
+	{
+		Undefined,
+		Private,
+		Public
+	}
+}

@@ -1,0 +1,8 @@
+namespace TellaLin.Dao.Users
+{
+    public enum DeleteMode
+    {
+        Physical = 0,
+        Logical = 1
+    }
+}

@@ -1,0 +1,9 @@
+namespace TellaLin.Dao.Users
+{
+    public enum UserFiltering
+    {
+        CurrentUser = 0,
+        AllUser = 1,
+        SelfDefined = 2
+    }
+}

@@ -1,0 +1,10 @@
+namespace TellaLin.Watcher.Entities {
+    public enum NorneRexIcon {
+        
+        TaskBar,
+        
+        SysTray,
+        
+        Hidden,
+    }
+}

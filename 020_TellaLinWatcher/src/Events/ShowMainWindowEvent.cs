@@ -1,0 +1,10 @@
+namespace TellaLin.Watcher.Events
+{
+   /// <summary>
+   /// =>
+   /// Show the main window.
+   /// </summary>
+   public class ShowMainWindowEvent
+   {
+   }
+}

@@ -1,0 +1,10 @@
+namespace TellaLin.Watcher.Events
+{
+   /// <summary>
+   /// =>
+   /// Reminder should start.
+   /// </summary>
+   public class StartReminderEvent
+   {
+   }
+}

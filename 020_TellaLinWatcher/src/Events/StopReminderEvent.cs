@@ -1,0 +1,10 @@
+namespace TellaLin.Watcher.Events
+{
+   /// <summary>
+   /// =>
+   /// Stop reminder.
+   /// </summary>
+   public class StopReminderEvent
+   {
+   }
+}

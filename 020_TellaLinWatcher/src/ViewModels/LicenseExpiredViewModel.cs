@@ -1,0 +1,6 @@
+namespace TellaLin.Watcher.ViewModels
+{
+    public class LicenseExpiredViewModel : TrialLicenseExpiredViewModel
+    {
+    }
+}
