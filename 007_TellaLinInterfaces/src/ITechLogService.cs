@@ -1,5 +1,4 @@
 using System;
-using TellaLin.Dao.TechLogger;
 using TellaLin.Dao.Users;
 
 namespace TellaLin.Interfaces

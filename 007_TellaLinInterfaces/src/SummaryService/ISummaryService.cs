@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using TellaLin.Dao;
 using TellaLin.Dao.Users;
-using TellaLin.Dao.WorkModelModification;
 using TellaLin.Interfaces.Core;
 
 namespace TellaLin.Interfaces.SummaryService

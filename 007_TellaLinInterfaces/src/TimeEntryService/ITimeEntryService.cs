@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using TellaLin.Dao;
 using TellaLin.Dao.TimeEntries;
 using TellaLin.Dao.Users;
-using TellaLin.Dao.WorkModelModification;
 using TellaLin.Interfaces.Core;
 
 namespace TellaLin.Interfaces.TimeEntryService

@@ -2,7 +2,6 @@ namespace TellaLin.UIDataModel.WebUpdate
 {
     using System;
 
-    using TellaLin.Utilities;
 
     public interface IRegWebUpdate
     {

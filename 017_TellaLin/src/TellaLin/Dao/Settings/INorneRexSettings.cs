@@ -9,7 +9,8 @@ namespace TellaLin.Dao.Settings
         DontShow = 1,
         ShowOnClick = 2,
         ShowOnMouseOver = 3,
-        ShowAlways = 4
+        ShowAlways = 4,
+        AlwaysShow = 4
     }
 
     public enum TpPrecision
@@ -19,7 +20,12 @@ namespace TellaLin.Dao.Settings
         Second = 1,
         Minute = 2,
         Quarter = 3,
-        UserDefined = 4
+        UserDefined = 4,
+        RoundToMinute = 2,
+        Minutes = 2,
+        RoundToQuarter = 3,
+        CustomRounding = 4,
+        HundrendedsOfHour = 5
     }
 
     public interface INorneRexSettings : IEntity
@@ -33,5 +39,8 @@ namespace TellaLin.Dao.Settings
         TpPrecision Precision { get; set; }
         int RoundPrecisionInMinutes { get; set; }
         TimeSpan MinimumTimeEntrySize { get; set; }
+        TpToolTip ToolTip { get; set; }
+        int ToolTipVisibleInSeconds { get; set; }
+        int OpaquenesInPercent { get; set; }
     }
 }

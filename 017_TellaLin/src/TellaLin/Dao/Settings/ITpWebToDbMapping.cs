@@ -1,4 +1,3 @@
-using TellaLin.Utils.Crypto;
 
 namespace TellaLin.Dao.Settings
 {

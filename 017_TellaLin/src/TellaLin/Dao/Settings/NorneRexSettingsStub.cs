@@ -70,5 +70,9 @@ namespace TellaLin.Dao.Settings
             get { return minimumTimeEntrySize; }
             set { minimumTimeEntrySize = value; }
         }
+
+        public TpToolTip ToolTip { get; set; }
+        public int ToolTipVisibleInSeconds { get; set; }
+        public int OpaquenesInPercent { get; set; }
     }
 }

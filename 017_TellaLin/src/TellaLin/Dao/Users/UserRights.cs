@@ -6,6 +6,9 @@ namespace TellaLin.Dao.Users
         View = 0,
         Edit = 1,
         Full = 2,
-        Admin = 3
+        Admin = 3,
+        NoRights = -1,
+        FullAccess = 2,
+        Administrative = 3
     }
 }

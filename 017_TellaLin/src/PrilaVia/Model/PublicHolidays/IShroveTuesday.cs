@@ -1,0 +1,6 @@
+namespace PrilaVia.Model.PublicHolidays
+{
+	public interface IShroveTuesday : IOfficialHoliday
+	{
+	}
+}

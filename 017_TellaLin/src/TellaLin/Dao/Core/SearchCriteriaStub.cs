@@ -1,0 +1,9 @@
+using System;
+
+namespace TellaLin.Dao.Core
+{
+    [Serializable]
+    public class SearchCriteriaStub : AuditEntityStub, ISearchCriteria
+    {
+    }
+}

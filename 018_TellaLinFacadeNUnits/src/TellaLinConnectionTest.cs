@@ -1,0 +1,21 @@
+using NUnit.Framework;
+using TellaLin.Dao;
+using TellaLin.Dao.Core;
+
+namespace TellaLin.Facade.NUnits
+{
+    [TestFixture]
+    public class TellaLinConnectionTest
+    {
+        [Test]
+        public void AccessConnectionStringRoundTrip()
+        {
+            TellaLinConnection connection = new TellaLinConnection(@"TestDb\TellaLin.Test.mdb;PWD=secret");
+            Assert.AreEqual(TpDatabaseType.Access, connection.TpDatabaseType);
+            Assert.AreEqual(@"TestDb\TellaLin.Test.mdb", connection.DatabaseFile);
+            Assert.AreEqual("secret", connection.Password);
+            Assert.AreEqual(@"TestDb\TellaLin.Test.mdb;PWD=secret", connection.Copy().ConnectionString);
+            Assert.IsFalse(connection.IsEmpty);
+        }
+    }
+}

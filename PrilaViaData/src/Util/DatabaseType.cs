@@ -1,0 +1,10 @@
+namespace PrilaVia.Data.Util
+{
+    public enum DatabaseType
+    {
+        Undefined,
+        Access,
+        SqlServer,
+        SqlServer2000
+    }
+}
