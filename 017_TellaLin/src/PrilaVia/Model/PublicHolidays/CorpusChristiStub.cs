@@ -1,0 +1,13 @@
+using System;
+
+namespace PrilaVia.Model.PublicHolidays
+{
+	[Serializable]
+	public class CorpusChristiStub : EasterHolidayStub, ICorpusChristi
+	{
+		public CorpusChristiStub()
+			: base(60)
+		{
+		}
+	}
+}

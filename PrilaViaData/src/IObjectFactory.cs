@@ -1,0 +1,10 @@
+using System;
+
+namespace PrilaVia.Data
+{
+    /// <summary>Creates the objects a mapper fills.</summary>
+    public interface IObjectFactory
+    {
+        object Create(Type type);
+    }
+}
