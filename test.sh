@@ -5,15 +5,29 @@ cd "$(dirname "$0")"
 dotnet build TellaLin.sln -nologo -v q || exit 1
 export MONO_IOMAP=all
 runner=$(ls -d ~/.nuget/packages/nunit.runners/2.6.4/tools)/nunit-console.exe
+# Fresh settings (%APPDATA%) and a fresh test database, made by 018's own CreateAccessDatabase.
+export XDG_CONFIG_HOME=$(mktemp -d)
 cd bin
-rm -f TestResult.xml
-timeout 1800 mono "$runner" -nologo -labels TellaLinFacadeNUnits.dll
+rm -rf TestDb Setup.xml TestResult.xml
+run() { timeout 1800 xvfb-run -a mono "$runner" -nologo -labels "$@"; }
+run TellaLinFacadeNUnits.dll -run=TellaLin.Facade.NUnits.TestDatabaseProvider.CreateAccessDatabase -xml=Setup.xml
+# Every fixture of 018 but those that need what this machine lacks (README, "Tests left out"):
+# ReportServiceTest renders reports, UpdateServiceTest updates the 1.82 database file, and three tests of
+# TpClientLicensingServiceTest add licence keys that don't verify; its fourth test (an invalid key is refused) runs.
+leave_out="ReportServiceTest|UpdateServiceTest|TpClientLicensingServiceTest"
+fixtures=$(grep -l "\[TestFixture" ../018_TellaLinFacadeNUnits/src/*.cs | xargs grep -ho "public class [A-Za-z]*" \
+  | awk '{print "TellaLin.Facade.NUnits." $3}' | grep -Ev "\.($leave_out)$" | paste -sd, -)
+run TellaLinFacadeNUnits.dll -exclude=Initial,InitialSqlServer \
+  -run=$fixtures,TellaLin.Facade.NUnits.TpClientLicensingServiceTest.TestApplicationLicenseException
 rc=$?
 python3 - <<'PY' || exit 1
 import xml.etree.ElementTree as ET
-r = ET.parse("TestResult.xml").getroot()
-n = lambda k: int(r.get(k, 0))
-failed = n("errors") + n("failures")
-print("%d passed, %d failed, %d skipped" % (n("total") - failed - n("inconclusive"), failed, n("not-run")))
+counts = [0, 0, 0]
+for f in ("Setup.xml", "TestResult.xml"):
+    r = ET.parse(f).getroot()
+    n = lambda k: int(r.get(k, 0))
+    failed = n("errors") + n("failures")
+    counts = [counts[0] + n("total") - failed - n("inconclusive"), counts[1] + failed, counts[2] + n("not-run")]
+print("%d passed, %d failed, %d skipped" % tuple(counts))
 PY
 exit $rc

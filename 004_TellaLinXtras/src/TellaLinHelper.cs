@@ -95,7 +95,7 @@ namespace TellaLin.Xtras
                 return;
             }
 
-            if (new Uri(Path.GetDirectoryName(typeof(TellaLinHelper).Assembly.CodeBase)) is Uri uri && File.Exists(uri.LocalPath + "\\TellaLin.ini"))
+            if (new Uri(Path.GetDirectoryName(new Uri(typeof(TellaLinHelper).Assembly.CodeBase).LocalPath)) is Uri uri && File.Exists(uri.LocalPath + "\\TellaLin.ini"))
             {
                 File.Copy(uri.LocalPath + "\\TellaLin.ini", destFile);
             }
@@ -144,7 +144,7 @@ namespace TellaLin.Xtras
 
                 Console.WriteLine("Initialize: " + Application.ProductName);
 
-				bool isTest = Application.ProductName == NUNIT || Application.ProductName == NANT || Application.ProductName == RESHARPER;
+				bool isTest = Assembly.GetEntryAssembly() == null || Application.ProductName == NUNIT || Application.ProductName == NANT || Application.ProductName == RESHARPER;
 				
 				string startUpPath = isTest ? Directory.GetCurrentDirectory() : Path.GetDirectoryName(Application.ExecutablePath);
 
@@ -187,7 +187,7 @@ namespace TellaLin.Xtras
                         user.SelfEmployed = true;
 
                     principal = new TellaLinPrincipal(user, new TellaLinIdentity(user));
-                    AppDomain.CurrentDomain.SetThreadPrincipal(principal);
+                    try { AppDomain.CurrentDomain.SetThreadPrincipal(principal); } catch (System.Security.Policy.PolicyException) { }
                     Thread.CurrentPrincipal = principal;
                 }
 
@@ -202,7 +202,7 @@ namespace TellaLin.Xtras
 	    {
             get
             {
-                Uri uri = new Uri(Path.GetDirectoryName(typeof(TellaLinHelper).Assembly.CodeBase));
+                Uri uri = new Uri(Path.GetDirectoryName(new Uri(typeof(TellaLinHelper).Assembly.CodeBase).LocalPath));
                 return uri.LocalPath;
             }
 	    }
@@ -221,7 +221,7 @@ namespace TellaLin.Xtras
 
                 Console.WriteLine ("Initialize: " + Application.ProductName);
 
-                bool isTest = Application.ProductName == NUNIT || Application.ProductName == NANT;
+                bool isTest = Assembly.GetEntryAssembly() == null || Application.ProductName == NUNIT || Application.ProductName == NANT;
 				
                 string startUpPath = isTest ? Directory.GetCurrentDirectory() : StartUpPath;
 

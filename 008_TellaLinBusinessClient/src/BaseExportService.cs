@@ -99,7 +99,7 @@ namespace TellaLin.Business.Client
             List<string> row = ExportToLine(teColumns, te, viewingSystem);
 
             StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < row.Count; i = i+2)
+            for (int i = 0; i < row.Count; i++)
             {
             	
                 if (i > 0)

@@ -34,7 +34,7 @@ namespace TellaLin.Business.Client
 		protected string StartUpPath
 		{
 			get {
-				Uri uri = new Uri(Path.GetDirectoryName(GetType().Assembly.CodeBase));
+				Uri uri = new Uri(Path.GetDirectoryName(new Uri(GetType().Assembly.CodeBase).LocalPath));
 				return uri.LocalPath;
 			}
 		}

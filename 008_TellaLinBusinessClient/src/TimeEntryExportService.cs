@@ -6,6 +6,7 @@ using TellaLin.Dao.Core;
 using TellaLin.Dao.Settings;
 using TellaLin.Dao.TimeEntries;
 using TellaLin.UIDataModel.Grids;
+using TimeEntryUsageType = TellaLin.Dao.TimeEntries.TimeEntryType;
 
 namespace TellaLin.Business.Client
 {

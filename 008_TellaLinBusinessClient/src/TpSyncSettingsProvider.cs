@@ -1,7 +1,6 @@
 using TellaLin.Business.Client.Registry;
 using TellaLin.ClientInterfaces.Core;
 using TellaLin.ClientInterfaces.SyncService;
-using TellaLin.Entities;
 using TellaLin.UIDataModel.Settings;
 using PrilaVia.Utils;
 

@@ -23,7 +23,7 @@ namespace TellaLin.Reports
 		private static string StartUpPath {
 			get
 			{
-				Uri location = new Uri(Path.GetDirectoryName(typeof(ReportsFactory).Assembly.CodeBase));
+				Uri location = new Uri(Path.GetDirectoryName(new Uri(typeof(ReportsFactory).Assembly.CodeBase).LocalPath));
 				return location.LocalPath;
 			}
 		}

@@ -8,7 +8,6 @@ using TellaLin.Interfaces.ConfigurationProvider;
 using NUnit.Framework;
 using PrilaVia.Windows;
 using TellaLin.Utils;
-using TellaLin.Constants;
 using TellaLin.Dao.Users;
 using TellaLin.Interfaces.HolidayService;
 using TellaLin.Dao.Settings;

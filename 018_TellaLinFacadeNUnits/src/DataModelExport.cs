@@ -13,7 +13,6 @@ using TellaLin.Business;
 using TellaLin.Dao;
 using TellaLin.Dao.Core;
 using NUnit.Framework;
-using TellaLin.Dao.Offer;
 using TellaLin.Utils;
 
 namespace TellaLin.Facade.NUnits

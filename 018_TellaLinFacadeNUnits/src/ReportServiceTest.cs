@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Locale;
 using Microsoft.Reporting.WinForms;
 using NUnit.Framework;
 using TellaLin.Business.Client;

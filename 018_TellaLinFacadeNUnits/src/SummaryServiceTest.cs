@@ -5,7 +5,6 @@ using PrilaVia.Utils;
 using NUnit.Framework;
 using TellaLin.Dao;
 using TellaLin.Dao.Core;
-using TellaLin.Dao.PublicHolidays;
 using TellaLin.Dao.TimeEntries;
 using TellaLin.Dao.Users;
 using TellaLin.Facade.NUnits.Core;

@@ -28,7 +28,7 @@ namespace TellaLin.Facade.NUnits
 		{
 			get
 			{
-				Uri uri = new Uri(Path.GetDirectoryName(typeof (TestDatabaseProvider).Assembly.CodeBase));
+				Uri uri = new Uri(Path.GetDirectoryName(new Uri(typeof (TestDatabaseProvider).Assembly.CodeBase).LocalPath));
 				return uri.LocalPath;
 			}
 		}

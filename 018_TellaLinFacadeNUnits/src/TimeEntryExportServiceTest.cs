@@ -4,7 +4,6 @@ using NUnit.Framework;
 using TellaLin.Dao;
 using System.Windows.Forms;
 using TellaLin.ClientInterfaces.ExportService;
-using TellaLin.Dao.Assignments;
 using TellaLin.Dao.Settings;
 using TellaLin.Dao.TimeEntries;
 using TellaLin.Dao.Users;

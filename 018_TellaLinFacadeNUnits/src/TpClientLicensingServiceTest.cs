@@ -5,7 +5,7 @@ using TellaLin.Business;
 using TellaLin.Dao.Users;
 using TellaLin.Dao.Licensing;
 using TellaLin.Interfaces.LicensingService;
-using TellaLin.Business.Client.ClientFactory;
+using static TellaLin.Business.Client.ClientFactory;
 using TellaLin.UIDataModel.Settings;
 using TellaLin.Interfaces;
 using TellaLin.Facade.NUnits.Core;

@@ -6,8 +6,6 @@ using PrilaVia.Data.Util;
 using TellaLin.Business;
 using TellaLin.Dao.Settings;
 using TellaLin.Interfaces.WebServiceProvider;
-using TellaLin.Dao.Authentication;
-using TellaLin.Utils.Security;
 using TellaLin.Dao.TimeEntries;
 using TellaLin.Dao.Users;
 using TellaLin.Utils;

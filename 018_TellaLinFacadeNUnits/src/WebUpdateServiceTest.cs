@@ -7,7 +7,7 @@ using System.IO;
 using System.Threading;
 using TellaLin.UIDataModel.WebUpdate;
 using TellaLin.ClientInterfaces.WebUpdateService;
-using TellaLin.Business.Client.ClientFactory;
+using TellaLin.Business.Client;
 using System.Diagnostics;
 using TellaLin.Facade.NUnits.Core;
 

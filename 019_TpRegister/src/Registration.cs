@@ -5,7 +5,7 @@ namespace TpRegister
 {
     public class Registration
     {
-        private class Crypt
+        internal class Crypt
         {
             private ulong m_LFSR_A = 0x13579BDF;
             private ulong m_LFSR_B = 0x2468ACE0;

@@ -70,7 +70,7 @@ namespace PrilaVia.Data
         {
             type = Nullable.GetUnderlyingType(type) ?? type;
             if (type == typeof(double) || type == typeof(float) || type == typeof(decimal))
-                return "REAL";
+                return "DOUBLE";
             if (type.IsPrimitive || type.IsEnum || type == typeof(DateTime) || type == typeof(TimeSpan))
                 return "INTEGER";
             return "TEXT";

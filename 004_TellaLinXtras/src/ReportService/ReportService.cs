@@ -12,7 +12,7 @@ using Microsoft.Reporting.WinForms;
 using PrilaVia.Model.PublicHolidays;
 using PrilaVia.Utils;
 
-using TellaLin.Business.Factory;
+using static TellaLin.Business.Factory;
 using TellaLin.Dao;
 using TellaLin.Dao.Core;
 using TellaLin.Dao.Projects;
@@ -78,7 +78,7 @@ namespace TellaLin.Xtras.ReportService {
 
           case ReportType.Summary:
           case ReportType.DailySummary:
-            SummarySearch searchCriteria = new SummarySearch();
+            SummarySearchStub searchCriteria = new SummarySearchStub();
             searchCriteria.FilterUsers = new List<Guid>();
             searchCriteria.UserId = userId;
 
@@ -136,7 +136,7 @@ namespace TellaLin.Xtras.ReportService {
           ITimeEntryRangeProjection rangeItem = rangeProjections != null ? rangeProjections.Find(projection => projection.UserId == searchItem) : null;
 
           if (rangeItem == null) {
-            rangeItem = new TimeEntryRangeProjection();
+            rangeItem = new TimeEntryRangeProjectionStub();
             rangeItem.UserId = userIdSearch;
             rangeItem.LogonTime = filterCriteria.LogonTime;
             rangeItem.LogoffTime = filterCriteria.LogoffTime;

@@ -72,6 +72,7 @@ namespace TellaLin.Interfaces.TimeEntrfyLoggingService
 		/// belong.</param>
 		/// <param name="committedWorkTime">Total of time committed.</param>
 		void EndLogging(ITellaLinConnection connection, Guid userId, out TimeSpan? committedWorkTime);
+		void EndLogging(ITellaLinConnection connection, Guid userId);
 
 		/// <summary>
 		/// Removes the active-time-entries without committing the last logging turn.

@@ -75,7 +75,7 @@ namespace TellaLin.Interfaces.UserService
 		/// </summary>
 		/// <param name="connection">An open database connection.</param>
 		/// <param name="deleteUser">User id of a user to be deleted.</param>
-		void DeleteUser(ITellaLinConnection connection, Guid deleteUser, DeleteMode deleteMode);
+		void DeleteUser(ITellaLinConnection connection, Guid deleteUser, DeleteMode deleteMode = DeleteMode.Physical);
 
 		/// <summary>
 		/// Retrieves a list of users from the target database.

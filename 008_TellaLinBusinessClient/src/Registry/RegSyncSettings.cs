@@ -13,7 +13,7 @@ namespace TellaLin.Business.Client.Registry
         /// <summary>
         /// Add TP user sync to registry root.
         /// </summary>
-        protected internal RegSyncSettings()
+        public RegSyncSettings()
             : base("MelneTix")
         {
             ReadEntries();

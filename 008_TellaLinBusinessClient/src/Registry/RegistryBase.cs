@@ -7,10 +7,8 @@ namespace TellaLin.Business.Client.Registry
 {
 	internal class RegistryBase
 	{
-        [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileStringW", ExactSpelling = true, CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-		private static extern int GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, string lpReturnString, int nSize, string lpFilename);
-        [DllImport("KERNEL32.DLL", EntryPoint = "WritePrivateProfileStringW", ExactSpelling = true, CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-		private static extern int WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFilename);
+		private static int GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, string lpReturnString, int nSize, string lpFilename) => Stubs.Kernel32Ini.GetPrivateProfileString(lpAppName, lpKeyName, lpDefault, lpReturnString, nSize, lpFilename);
+		private static int WritePrivateProfileString(string lpAppName, string lpKeyName, string lpString, string lpFilename) => Stubs.Kernel32Ini.WritePrivateProfileString(lpAppName, lpKeyName, lpString, lpFilename);
 
         private readonly string appDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TellaLin");
         private readonly string category;

@@ -15,6 +15,13 @@ namespace TellaLin.UIDataModel.Grids
         Leave,
         Overtime,
         Sick,
-        Journey
+        Journey,
+        In,
+        Out,
+        WorkTime,
+        BreakTime,
+        OvertimeTaken,
+        DriveTime,
+        Irc
     }
 }

@@ -11,6 +11,14 @@ namespace TellaLin.UIDataModel.Grids
         IsOvertimePaid,
         PreviousOvertime,
         PreviousSickDays,
-        DefaultBeginOfWork
+        DefaultBeginOfWork,
+        LoginName = LogonName,
+        Password = Md5PassHash,
+        Name = UserName,
+        SelfEmployed = IsSelfEmployed,
+        CutOvertime = IsOvertimeRestricted,
+        PayOvertime = IsOvertimePaid,
+        PreviousSickdays = PreviousSickDays,
+        BeginOfWork = DefaultBeginOfWork
     }
 }

@@ -5,6 +5,10 @@ namespace TellaLin.UIDataModel.Reports
         UserBased,
         ProjectBased,
         SummaryBased,
-        SummaryDetailBased
+        SummaryDetailBased,
+        Events = UserBased,
+        TimeEntries = ProjectBased,
+        Summary = SummaryBased,
+        DailySummary = SummaryDetailBased
     }
 }

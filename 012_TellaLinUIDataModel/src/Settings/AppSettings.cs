@@ -7,7 +7,11 @@ namespace TellaLin.UIDataModel.Settings
         DebugBuild,
         NightlyBuild,
         BetaBuild,
-        ReleaseBuild
+        ReleaseBuild,
+        Debug = DebugBuild,
+        Developer = NightlyBuild,
+        Productive = ReleaseBuild,
+        DebugSimulator
     }
 
     public class AppSettings : ConfigurationSection

@@ -4,6 +4,7 @@ namespace TellaLin.UIDataModel.Settings
     {
         TellaLinPro,
         TellaLinOne,
-        TellaLinTeam
+        TellaLinTeam,
+        SelfEmployed = TellaLinOne
     }
 }

@@ -8,6 +8,18 @@ namespace TellaLin.UIDataModel.WebUpdate
 
         Beta,
 
-        NightlyBuild
+        NightlyBuild,
+
+        EveryWeekOnReleaseVersions = Release,
+
+        EveryWeekOnBetaVersions = Beta,
+
+        EveryNight = NightlyBuild,
+
+        OnConnection,
+
+        InBackGround,
+
+        InBackGroundDaily
     }
 }

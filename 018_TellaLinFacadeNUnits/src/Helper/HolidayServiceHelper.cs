@@ -5,6 +5,7 @@ using PrilaVia.Model.PublicHolidays;
 using TellaLin.Dao.Core;
 using TellaLin.ClientInterfaces.HolidayService;
 using TellaLin.Dao;
+using TellaLin.Dao.TimeEntries;
 using TellaLin.Interfaces.HolidayService;
 using NUnit.Framework;
 

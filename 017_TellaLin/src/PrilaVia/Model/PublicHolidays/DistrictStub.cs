@@ -23,7 +23,6 @@ namespace PrilaVia.Model.PublicHolidays
 			set { officialHolidays = value; }
 		}
 
-		[XmlIgnore]
 		/// <summary>All holidays as their stub classes, for the XML serializer.</summary>
 		public OfficialHolidayStub[] Holidays
 		{

@@ -4,6 +4,9 @@ namespace TellaLin.Dao.Core
 	{
 		Undefined,
 		Private,
-		Public
+		Public,
+		NotSet = Undefined,
+		Personal = Private,
+		Group = 3
 	}
 }

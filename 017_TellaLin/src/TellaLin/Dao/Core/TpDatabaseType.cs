@@ -6,6 +6,12 @@ namespace TellaLin.Dao.Core
 		Access,
 		SqlServer,
 		SqlServer2000,
-		WebService
+		WebService,
+		Sql = SqlServer,
+		None = Undefined,
+		Local = Access,
+		MicrosoftSqlServer = SqlServer,
+		WebAccess = WebService,
+		SqlServerLocalDB
 	}
 }

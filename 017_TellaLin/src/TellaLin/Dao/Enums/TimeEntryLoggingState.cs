@@ -8,6 +8,12 @@ namespace TellaLin.Dao.Enums
 		Undefined,
 		NoActiveEntry,
 		WorkTimeLogging,
-		BreakTimeLogging
+		BreakTimeLogging,
+		NotLogging = NoActiveEntry,
+		Logging = WorkTimeLogging,
+		LoggingOn = WorkTimeLogging,
+		Entering = WorkTimeLogging,
+		Break = BreakTimeLogging,
+		LoggingOff = 4
 	}
 }

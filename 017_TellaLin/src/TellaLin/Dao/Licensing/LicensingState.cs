@@ -7,6 +7,22 @@ namespace TellaLin.Dao.Licensing
 		TestLicenseExpired,
 		LicenseFound,
 		LicenseExpired,
-		Undefined
+		Undefined,
+		UnlicensedUser,
+		FreshlyInstalled = NoLicense,
+		RegisteredFor31Days = TestLicenseFound,
+		RegisteredForTrial = TestLicenseExpired,
+		RegisteredPermanently = LicenseFound,
+		RegisteredNoMore = LicenseExpired,
+		LicensingStart = FreshlyInstalled,
+		Licensed = RegisteredPermanently,
+		Unlicensed = UnlicensedUser,
+		// Names used by 006's sync service
+		LICENSE_EMPTY = FreshlyInstalled,
+		LICENSE_MAXIMUM_REACHED = RegisteredFor31Days,
+		USER_LICENSE_PERIOD_OVER = RegisteredForTrial,
+		LICENSE_ALLREADY_REGISTERED = RegisteredPermanently,
+		APPLICATION_LICENSE_PERIOD_OVER = RegisteredNoMore,
+		LICENSE_ALLREADY_REGISTERED_NOT_MAXIMUM = UnlicensedUser
 	}
 }

@@ -5,7 +5,9 @@ namespace TellaLin.Dao.Settings
     public enum ViewingSystem
     {
         System60 = 0,
-        System100 = 1
+        System100 = 1,
+        Gregorian = System60,
+        Custom = System100
     }
 
     public interface ITpClientSettings : IEntity

@@ -25,7 +25,11 @@ namespace TellaLin.Dao.TimeEntries
         PreviousYear = 7,
         Last30Days = 8,
         Last3Month = 9,
-        Last6Month = 10
+        Last6Month = 10,
+        None = AllEntries,
+        TimeSpan = UserDefined,
+        Month = CurrentMonth,
+        Today = 11
     }
 
     public interface ITimeEntryFilter : IPagingContext, ISearchCriteria, IAuditEntity

@@ -218,6 +218,9 @@ namespace TellaLin.Dao.TimeEntries
                     filter.LogonTime = today.AddMonths(-3);
                     filter.LogoffTime = today;
                     goto case TimeEntrySearchTimeFrame.UserDefined;
+                case TimeEntrySearchTimeFrame.Today:
+                    filter.LogonTime = filter.LogoffTime = today;
+                    goto case TimeEntrySearchTimeFrame.UserDefined;
                 case TimeEntrySearchTimeFrame.Last6Month:
                     filter.LogonTime = today.AddMonths(-6);
                     filter.LogoffTime = today;

@@ -5,6 +5,7 @@ namespace TellaLin.Dao.TimeEntries
         NotSaved = -1, 
         Ok = 0,
         BreakEnforced = 1,
-        EmptyBreakEntry = 2
+        EmptyBreakEntry = 2,
+        ValidationError = BreakEnforced
     }
 }

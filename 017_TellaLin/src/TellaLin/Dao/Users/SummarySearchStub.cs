@@ -12,6 +12,13 @@ namespace TellaLin.Dao.Users
 		private List<Guid> filterUsers;
 		private DateTime startReporting;
 		private DateTime endReporting;
+		private Guid userId;
+
+		public Guid UserId
+		{
+			get { return userId; }
+			set { userId = value; }
+		}
 
 		public UserFiltering UserFiltering
 		{

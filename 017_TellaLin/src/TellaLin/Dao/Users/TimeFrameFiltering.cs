@@ -9,6 +9,14 @@ namespace TellaLin.Dao.Users
         PreviousMonth = 4,
         PreviousYear = 5,
         Last3Month = 6,
-        Last6Month = 7
+        Last6Month = 7,
+        TimeSpan = UserDefined,
+        Currentmonth = CurrentMonth,
+        None = AllEntries,
+        Month = CurrentMonth,
+        CurrentWeek = 8,
+        PreviousWeek = 9,
+        Last30Days = 10,
+        Today = 11
     }
 }

@@ -4,6 +4,9 @@ namespace TellaLin.Dao.Users
     {
         CurrentUser = 0,
         AllUser = 1,
-        SelfDefined = 2
+        SelfDefined = 2,
+        All = AllUser,
+        EnabledUsers = SelfDefined,
+        Selected = SelfDefined
     }
 }
