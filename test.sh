@@ -20,10 +20,14 @@ fixtures=$(grep -l "\[TestFixture" ../018_TellaLinFacadeNUnits/src/*.cs | xargs 
 run TellaLinFacadeNUnits.dll -exclude=Initial,InitialSqlServer \
   -run=$fixtures,TellaLin.Facade.NUnits.TpClientLicensingServiceTest.TestApplicationLicenseException
 rc=$?
+# 015: the sync service's tests, an assembly of their own; their set-up makes TestDb/TellaLin.SyncTest.mdb, sets it as
+# the default connection and hosts ServiceHoster on the ports of TellaLinSyncServiceNUnits.dll.config.
+rm -f SyncService.xml
+run TellaLinSyncServiceNUnits.dll -xml=SyncService.xml || rc=$?
 python3 - <<'PY' || exit 1
 import xml.etree.ElementTree as ET
 counts = [0, 0, 0]
-for f in ("Setup.xml", "TestResult.xml"):
+for f in ("Setup.xml", "TestResult.xml", "SyncService.xml"):
     r = ET.parse(f).getroot()
     n = lambda k: int(r.get(k, 0))
     failed = n("errors") + n("failures")

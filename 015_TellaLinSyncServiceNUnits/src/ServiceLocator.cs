@@ -26,7 +26,7 @@ namespace TellaLin.SyncService.NUnits {
 
             try {
                 serviceCall(service);            
-                service.Close();
+                service.Abort(); // Close() of a duplex client hangs under Mono
             } catch (Exception) {
                 service.Abort();
                 throw;

@@ -6,6 +6,7 @@ namespace TellaLin.SyncService.NUnits {
 
         [SetUp]
         public void SetupTestCases() {
+            TestDatabase.Create();
             ServiceHoster.Start();
         }
 

@@ -8,12 +8,22 @@ namespace TellaLin.SyncService.NUnits {
 
         public ManualResetEvent EndCallbackEvent { get; private set; }
 
+        public TpFault Fault { get; private set; }
+
+        public int Percent { get; private set; }
+
+        /// <summary>Waits a minute at most for SyncSucceeded or SyncFailed; false where neither came.</summary>
+        public bool WaitForEnd() {
+            return EndCallbackEvent.WaitOne(TimeSpan.FromMinutes(1));
+        }
+
         public SyncCallback() {
             EndCallbackEvent = new ManualResetEvent(false);
         }
         
         public void SyncFailed(TpFault fault) {
             Console.WriteLine("Sync failed: " + fault.Message);
+            Fault = fault;
             EndCallbackEvent.Set();
         }
 
@@ -24,6 +34,7 @@ namespace TellaLin.SyncService.NUnits {
 
         public void SyncProgress(int percent) {
             Console.WriteLine(percent + "% Sync");
+            Percent = percent;
         }
     }
 }

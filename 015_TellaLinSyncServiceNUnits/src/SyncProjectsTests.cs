@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using NUnit.Framework;
+using TellaLin.Business;
+using TellaLin.Dao.Projects;
 using TellaLin.SyncService.Dto;
 using TellaLin.SyncService.NUnits.TpSyncService;
 
@@ -25,9 +28,13 @@ namespace TellaLin.SyncService.NUnits {
 
             ServiceLocator.TpSyncService(callback, service => {
                 service.ApplyProjects(authentication, new[]{project}, new []{task1, task2});
-                callback.EndCallbackEvent.WaitOne(); 
+                Assert.IsTrue(callback.WaitForEnd(), "No end of sync");
             });
 
+            Assert.IsNull(callback.Fault, callback.Fault != null ? callback.Fault.Message : string.Empty);
+            Assert.AreEqual(100, callback.Percent);
+            var saved = Factory.ProjectService.SearchProjects(TestDatabase.Connection, new ProjectSearchStub()).Single(p => p.ProjectName == "p1");
+            Assert.AreEqual("p1-t1", saved.TaskList.Single().Description);
         }
     }
 }

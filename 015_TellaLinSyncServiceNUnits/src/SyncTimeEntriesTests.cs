@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using NUnit.Framework;
+using TellaLin.Business;
+using TellaLin.Dao.TimeEntries;
 using TellaLin.SyncService.Dto;
 using TellaLin.SyncService.NUnits.TpSyncService;
 
@@ -42,8 +44,14 @@ namespace TellaLin.SyncService.NUnits {
 
             ServiceLocator.TpSyncService(callback, service => {
                 service.ApplyTimeEntries(authentication, new[]{te1, te2}, new[]{project}, new[]{task1,task2});
-                callback.EndCallbackEvent.WaitOne();
+                Assert.IsTrue(callback.WaitForEnd(), "No end of sync");
             });
+            Assert.IsNull(callback.Fault, callback.Fault != null ? callback.Fault.Message : string.Empty);
+            Assert.AreEqual(100, callback.Percent);
+
+            var filter = new TimeEntryFilterStub { UserId = Factory.UserService.EvaluateUserId(TestDatabase.Connection, "testuser") };
+            CollectionAssert.AreEquivalent(new[] { te1.Description, te2.Description },
+                Factory.TimeEntryService.SearchTimeEntries(TestDatabase.Connection, filter).Select(e => e.Description));
         }
     }
 }

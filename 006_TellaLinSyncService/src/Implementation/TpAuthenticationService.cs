@@ -82,11 +82,12 @@ namespace TellaLin.SyncService.Implementation
             return false;
         }
 
-        public void ValidateAuthentication(out TpFault fault, TpAuthentication authentication)
+        public bool ValidateAuthentication(out TpFault fault, TpAuthentication authentication)
         {
             TpFault authXFault;
             Evaluate(authentication, out authXFault, CAN_LOGON);
             fault = authXFault;
+            return fault == null;
         }
 
         public void ValidateFunctionAccess(out TpFault fault, TpAuthentication authentication, string requiredFunction)

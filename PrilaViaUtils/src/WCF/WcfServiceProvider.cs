@@ -1,0 +1,25 @@
+using System;
+using Ninject.Activation;
+
+namespace PrilaVia.Utils.WCF
+{
+    /// <summary>
+    /// Makes a generated WCF client from the client endpoint configuration of that name, talking to the given address.
+    /// </summary>
+    public class WcfServiceProvider<TClient> : Provider<TClient>
+    {
+        private readonly string endpointConfigurationName;
+        private readonly string remoteAddress;
+
+        public WcfServiceProvider(string endpointConfigurationName, string remoteAddress)
+        {
+            this.endpointConfigurationName = endpointConfigurationName;
+            this.remoteAddress = remoteAddress;
+        }
+
+        protected override TClient CreateInstance(IContext context)
+        {
+            return (TClient)Activator.CreateInstance(typeof(TClient), endpointConfigurationName, remoteAddress);
+        }
+    }
+}
