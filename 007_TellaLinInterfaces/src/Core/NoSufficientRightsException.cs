@@ -24,7 +24,10 @@ namespace TellaLin.Interfaces.Core
             /// <summary>
             /// Has to have rights to access the database
             /// </summary>
-            AccessDatabase
+            AccessDatabase,
+            Notification,
+            Edit,
+            Exit
         }
 
         /// <summary>

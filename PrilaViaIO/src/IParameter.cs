@@ -1,0 +1,10 @@
+using System;
+
+namespace PrilaVia.IO
+{
+    /// <summary>A command or argument known to a CommandLine.</summary>
+    public interface IParameter
+    {
+        String HelpText { get; }
+    }
+}
