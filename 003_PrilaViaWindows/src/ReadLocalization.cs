@@ -255,7 +255,7 @@ namespace PrilaVia.Windows
                     str = resourceManager.GetString(resource, CultureInfo.InvariantCulture);
             }
 
-            if (str == null && defaultValue.Length > 0)
+            if (str == null && defaultValue?.Length > 0)
                 str = "???";
 
             if (str == null || str.Equals(" "))

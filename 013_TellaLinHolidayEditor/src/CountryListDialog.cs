@@ -107,7 +107,7 @@ namespace TellaLin.HolidayEditor {
 			this.mainLayout.SuspendLayout();
 			this.commandPanel.SuspendLayout();
 			this.groupCountries.SuspendLayout();
-			this.countryBinding.BeginInit();
+			((ISupportInitialize)this.countryBinding).BeginInit();
 			this.SuspendLayout();
 			// 
 			// mainLayout
@@ -226,7 +226,7 @@ namespace TellaLin.HolidayEditor {
 			this.mainLayout.ResumeLayout(false);
 			this.commandPanel.ResumeLayout(false);
 			this.groupCountries.ResumeLayout(false);
-			this.countryBinding.EndInit();
+			((ISupportInitialize)this.countryBinding).EndInit();
 			this.ResumeLayout(false);
 		}
 		#endregion

@@ -180,6 +180,7 @@ namespace TellaLin.HolidayEditor {
         }
 
         protected override void OnMouseUp(MouseEventArgs e) {
+            base.OnMouseUp(e);
             // The node under the pointer is selected first, so that the Can checks and the menu
             // actions apply to it.
             if (e.Button == MouseButtons.Right && GetNodeAt(e.X, e.Y) != null) {

@@ -81,7 +81,7 @@ namespace TellaLin.HolidayEditor {
             if (country != null) {
                 // A fresh CultureInfo is assigned; the combo box finds the matching list entry
                 // because CultureInfo compares equal by value.
-                cboCulture.SelectedItem = new CultureInfo(country.Culture);
+                cboCulture.SelectedItem = new CultureInfo(country.Culture ?? "");
                 cboCulture.Visible = true;
                 lblCulture.Visible = true;
             }

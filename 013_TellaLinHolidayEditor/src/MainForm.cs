@@ -6,14 +6,12 @@ namespace TellaLin.HolidayEditor
   using System.Windows.Forms;
   using System.Threading;
   using System.Collections.Generic;
-  using global::TpLocale.Locale;
   using global::PrilaVia.Model.PublicHolidays;
 
   using TellaLin.Utils;
   using TellaLin.Dao.Users;
   using TellaLin.Dao.Core;
   using TellaLin.Xtras;
-  using TellaLin.Cache;
   using TellaLin.CommonDialogs;
   using TellaLin.Interfaces.Core;
   using TellaLin.CommonDialogs.Core;
@@ -172,7 +170,8 @@ namespace TellaLin.HolidayEditor
         this,
         this.Connection,
         ApplicationHelper.Principal.Value,
-        Business.Factory.GetTpClientLicensingService(TpProducts.ApplicationKey));
+        Business.Factory.GetTpClientLicensingService(TpProducts.ApplicationKey),
+        TellaLin.Dao.Users.UserRights.None);
 
       this.LoadFromDatabase();
     }

@@ -48,10 +48,15 @@ namespace TellaLin.Utils
             }
         }
 
-        /// <summary>Logs on the user of the logon name, who is created on first use (see UserService.GetCurrentUser).</summary>
+        /// <summary>
+        /// Logs on the user of the logon name, who is created on first use (see UserService.GetCurrentUser);
+        /// without a database (an empty connection, as after closing one) the user TellaLinHelper.Initialize starts with.
+        /// </summary>
         public static void InitTellaLinPrincipal(ITellaLinConnection connection, string logonName)
         {
-            InitTellaLinPrincipal(connection, Factory.UserService.GetCurrentUser(connection, logonName));
+            InitTellaLinPrincipal(connection, connection.IsEmpty
+                ? new UserStub { LogonName = logonName, Rights = UserRights.CreateTimes | UserRights.Clocking }
+                : Factory.UserService.GetCurrentUser(connection, logonName));
         }
 
         /// <summary>Makes the user the principal and identity of the thread (and of the application domain, the first time).</summary>

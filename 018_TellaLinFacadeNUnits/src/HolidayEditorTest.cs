@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Security.Principal;
+using System.Threading;
+using System.Windows.Forms;
+using NUnit.Framework;
+using PrilaVia.Model.PublicHolidays;
+using TellaLin.Business;
+using TellaLin.HolidayEditor;
+using TellaLin.Utils;
+using TellaLin.Xtras;
+
+namespace TellaLin.Facade.NUnits
+{
+	/// <summary>
+	/// The rules of the holiday editor's jobs (013), on its own controls; they read the "HolidayEditor" texts.
+	/// </summary>
+	[TestFixture]
+	public class HolidayEditorTest
+	{
+		private SynchronizationContext context;
+
+		[TestFixtureSetUp]
+		public void Initialize()
+		{
+			TellaLinHelper.Initialize();
+			context = SynchronizationContext.Current;
+		}
+
+		/// <summary>The controls install a WinForms context, which would hold back other tests' async completions.</summary>
+		[TestFixtureTearDown]
+		public void RestoreContext()
+		{
+			SynchronizationContext.SetSynchronizationContext(context);
+		}
+
+		private static ICountry Country(string name, params IOfficialHoliday[] holidays)
+		{
+			ICountry country = new CountryStub { Name = name };
+			country.OfficialHolidays.AddRange(holidays);
+			return country;
+		}
+
+		[Test]
+		public void HolidayNameMustBeDistinctWithinItsRegion()
+		{
+			FixHolidayStub christmas = new FixHolidayStub { Name = "Christmas", Day = 25, Month = 12 };
+			ICountry country = Country("A", christmas);
+			Assert.IsNotNull(HolidayView.FindDistinctHolidayWithName(country, "Christmas", Guid.Empty), "a new holiday of that name is refused");
+			Assert.IsNull(HolidayView.FindDistinctHolidayWithName(country, "Christmas", christmas.Id), "the edited holiday keeps its name");
+		}
+
+		[Test]
+		public void YearBoxShowsTheDatesOfThatYear()
+		{
+			ICountry country = Country("A", new EasterDayStub { Name = "Easter" }, new FixHolidayStub { Name = "Old", Day = 1, Month = 5, ValidUntilYear = 2025 });
+			HolidayView view = new HolidayView("HolidayEditor");
+			view.SetHolidayList(country, null, 2025);
+			Assert.AreEqual(2, view.Items.Count);
+			view.SetHolidayList(country, null, 2026);
+			Assert.AreEqual(1, view.Items.Count, "a holiday valid until 2025 is left out");
+			Assert.AreEqual(new DateTime(2026, 4, 5).ToShortDateString(), view.Items[0].Text);
+		}
+
+		[Test]
+		public void DragMovesHolidaysOrCopiesThemWithCtrl()
+		{
+			ICountry from = Country("A", new FixHolidayStub { Name = "X", Day = 1, Month = 5 });
+			ICountry to = Country("B");
+			using (Form form = new Form())
+			{
+				DropTree tree = new DropTree { Dock = DockStyle.Fill };
+				form.Controls.Add(tree);
+				form.Show();
+				tree.SetCountries(null, new List<ICountry> { from, to });
+
+				tree.Drop(from, to, 0);
+				Assert.AreEqual(0, from.OfficialHolidays.Count, "moved");
+				Assert.AreEqual("X", to.OfficialHolidays[0].Name);
+
+				tree.Drop(to, from, 8);
+				Assert.AreEqual(1, to.OfficialHolidays.Count, "copied with Ctrl (key state 8)");
+				Assert.AreEqual("X", from.OfficialHolidays[0].Name);
+			}
+		}
+
+		[Test]
+		public void ImportReplacesCountriesOfTheSameNameAndAddsNewOnes()
+		{
+			CountryTree tree = new CountryTree("HolidayEditor");
+			tree.SetCountries(null, new List<ICountry> { Country("A"), Country("B") });
+			ICountry newA = Country("A", new EasterDayStub { Name = "Easter" });
+			tree.Merge(new List<ICountry> { newA, Country("C") });
+			List<ICountry> countries = tree.GetCountries();
+			CollectionAssert.AreEquivalent(new[] { "A", "B", "C" }, countries.ConvertAll(c => c.Name));
+			Assert.Contains(newA, countries);
+		}
+
+		[Test]
+		public void ClosingTheDatabaseLeavesAUserWithoutFullRights()
+		{
+			IPrincipal before = Thread.CurrentPrincipal;
+			try
+			{
+				ApplicationHelper.InitTellaLinPrincipal(Factory.DatabaseProvider.CreateConnection(), "nobody");
+				Assert.IsFalse(Thread.CurrentPrincipal.IsInRole("Full"));
+			}
+			finally
+			{
+				Thread.CurrentPrincipal = before;
+			}
+		}
+
+		/// <summary>Drops the source's holidays on the target's node, as a drag from the holiday list does.</summary>
+		private class DropTree : CountryTree
+		{
+			public DropTree()
+				: base("HolidayEditor")
+			{
+			}
+
+			public void Drop(IDistrict source, IDistrict target, int keyState)
+			{
+				TreeNode node = null;
+				foreach (TreeNode country in Nodes[0].Nodes)
+				{
+					if (country.Tag == target)
+						node = country;
+				}
+				Point point = PointToScreen(new Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+				HolidayClipboardData data = new HolidayClipboardData(new List<IOfficialHoliday>(source.OfficialHolidays), source);
+				OnDragDrop(new DragEventArgs(new DataObject(data), keyState, point.X, point.Y, DragDropEffects.All, DragDropEffects.None));
+			}
+		}
+	}
+}
