@@ -71,6 +71,10 @@ namespace TellaLin.Business.Client
                         outputData.Add(user.DefaultBeginOfWork.ToShortTimeString());
                         break;
 
+                    case UserColumn.Contractual:
+                        outputData.Add(user.DefaultWorkModel == null ? string.Empty : ToString(user.DefaultWorkModel.HoursPerWeek));
+                        break;
+
                     default:
                         throw new System.ArgumentOutOfRangeException();
                 }

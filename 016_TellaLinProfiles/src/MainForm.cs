@@ -5,13 +5,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using PrilaVia.IO;
 using TellaLin.Business.Client;
-using TellaLin.Business.Factory;
+using static TellaLin.Business.Factory;
 using TellaLin.CommonDialogs;
 using TellaLin.CommonDialogs.Core;
 using TellaLin.Dao.Core;
 using TellaLin.Dao.Users;
 using TellaLin.Interfaces.Core;
-using TellaLin.Interfaces.Licensing;
+using TellaLin.Interfaces.LicensingService;
 using TellaLin.Profiles.Content;
 using TellaLin.Profiles.Menu.Extras;
 using TellaLin.UIDataModel.Settings;
@@ -100,7 +100,7 @@ namespace TellaLin.Profiles
       catch (Exception exc)
       {
         Connection = DatabaseProvider.CreateConnection();
-        TechLogService.LogWarning (GetType(), "No connection, ", exc.Message);
+        Business.Factory.TechLogService.LogWarning (GetType(), "No connection, ", exc.Message);
       }
     }
 
@@ -126,6 +126,7 @@ namespace TellaLin.Profiles
       {
         Connection = DatabaseProvider.CreateConnection();
         ApplicationHelper.InitTellaLinPrincipal (Connection, ClientFactory.TpClientGuiProvider.GetLogonName(Connection));
+        RefreshContent();
         ApplicationHelper.ShowException (this, null, exc);
       }
       finally

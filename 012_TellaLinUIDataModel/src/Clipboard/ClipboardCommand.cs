@@ -4,6 +4,7 @@ namespace TellaLin.UIDataModel.Clipboard
     {
         None,
         Move,
-        Copy
+        Copy,
+        Cut = Move
     }
 }

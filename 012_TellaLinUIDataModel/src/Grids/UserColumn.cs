@@ -12,6 +12,7 @@ namespace TellaLin.UIDataModel.Grids
         PreviousOvertime,
         PreviousSickDays,
         DefaultBeginOfWork,
+        Contractual,
         LoginName = LogonName,
         Password = Md5PassHash,
         Name = UserName,
@@ -19,6 +20,7 @@ namespace TellaLin.UIDataModel.Grids
         CutOvertime = IsOvertimeRestricted,
         PayOvertime = IsOvertimePaid,
         PreviousSickdays = PreviousSickDays,
-        BeginOfWork = DefaultBeginOfWork
+        BeginOfWork = DefaultBeginOfWork,
+        Employment = IsSelfEmployed
     }
 }

@@ -196,7 +196,7 @@ namespace TellaLin.Profiles.Content
 
             if (e.Column == 2)
             {
-                users.Sort((uc1, uc2) => uc1.UserName.CompareTo(uc2.UserName) * sortDirection);
+                users.Sort((uc1, uc2) => string.Compare(uc1.UserName, uc2.UserName) * sortDirection);
             }
 
             if (e.Column == 3)

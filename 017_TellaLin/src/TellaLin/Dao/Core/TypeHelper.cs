@@ -7,7 +7,7 @@ namespace TellaLin.Dao.Core
 {
     public static class TypeHelper
     {
-        public static bool IsEmpty(Guid value)
+        public static bool IsEmpty(this Guid value)
         {
             return value == Guid.Empty;
         }
