@@ -24,10 +24,15 @@ rc=$?
 # the default connection and hosts ServiceHoster on the ports of TellaLinSyncServiceNUnits.dll.config.
 rm -f SyncService.xml
 run TellaLinSyncServiceNUnits.dll -xml=SyncService.xml || rc=$?
+# The other test assemblies (the WPF side's), each with a result file of its own name.
+rm -f *NUnits.xml
+for t in $(ls *NUnits.dll | grep -Ev "^(TellaLinFacadeNUnits|TellaLinSyncServiceNUnits)\.dll$"); do
+  run "$t" -xml="${t%.dll}.xml" || rc=$?
+done
 python3 - <<'PY' || exit 1
-import xml.etree.ElementTree as ET
+import glob, xml.etree.ElementTree as ET
 counts = [0, 0, 0]
-for f in ("Setup.xml", "TestResult.xml", "SyncService.xml"):
+for f in ["Setup.xml", "TestResult.xml", "SyncService.xml"] + glob.glob("*NUnits.xml"):
     r = ET.parse(f).getroot()
     n = lambda k: int(r.get(k, 0))
     failed = n("errors") + n("failures")
