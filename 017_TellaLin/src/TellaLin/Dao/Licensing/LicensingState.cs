@@ -23,6 +23,12 @@ namespace TellaLin.Dao.Licensing
 		USER_LICENSE_PERIOD_OVER = RegisteredForTrial,
 		LICENSE_ALLREADY_REGISTERED = RegisteredPermanently,
 		APPLICATION_LICENSE_PERIOD_OVER = RegisteredNoMore,
-		LICENSE_ALLREADY_REGISTERED_NOT_MAXIMUM = UnlicensedUser
+		LICENSE_ALLREADY_REGISTERED_NOT_MAXIMUM = UnlicensedUser,
+		// Names used by the WPF programs' licence faults (TpLicenseFault)
+		OK = LicenseFound,
+		LicenseMatch = LicenseFound,
+		TrialDayLimitExceeded = TestLicenseExpired,
+		NoUserAvailable = UnlicensedUser,
+		LicenseNotValid = 7
 	}
 }

@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace TellaLin.Core.Services.AuthenticationService.Dto
+{
+    [DataContract]
+    public class UserProfileDto
+    {
+        [DataMember]
+        public Guid Id { get; set; }
+
+        [DataMember]
+        public string SaveAsName { get; set; }
+
+        [DataMember]
+        public string LogonName { get; set; }
+    }
+}
