@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
-using TellaLin.Business;
+using TellaLin.Core.Services.SyncService;
 using TellaLin.Dao;
 using TellaLin.Dao.Projects;
 using TellaLin.Dao.TimeEntries;
-using TellaLin.Interfaces.SyncService;
 using TellaLin.SyncService.Core;
 using TellaLin.SyncService.Dto;
 using TellaLin.SyncService.Mappings;
@@ -30,45 +29,24 @@ namespace TellaLin.SyncService.Implementation
         public void ApplyProjects(TpAuthentication authentication, IEnumerable<ProjectDto> projects, IEnumerable<TaskDto> commonTasks)
         {
             Sync(authentication, (connection, progress) =>
-            {
-                Dictionary<Guid, Guid> projectIdLookup, taskIdLookup;
-                ((IProjectSyncService)Factory.ProjectService).ApplyProjects(connection, IdentityId, ToProjects(projects),
-                    ToTasks(commonTasks), out projectIdLookup, out taskIdLookup, progress);
-            });
+                SyncJob.ApplyProjects(connection, IdentityId, ToProjects(projects), ToTasks(commonTasks), progress));
         }
 
         public void ApplyTimeEntries(TpAuthentication authentication, IEnumerable<TimeEntryDto> timeEntries,
             IEnumerable<ProjectDto> projects, IEnumerable<TaskDto> commonTasks)
         {
             Sync(authentication, (connection, progress) =>
-                ((ITimeEntrySyncService)Factory.TimeEntryService).ApplyTimeEntries(connection, IdentityId,
+                SyncJob.ApplyTimeEntries(connection, IdentityId,
                     timeEntries.Select(e => TimeEntryStubMapping.ToTimeEntryStub(e, IdentityId)).ToList<ITimeEntry>(),
                     ToProjects(projects), ToTasks(commonTasks), progress));
         }
 
-        /// <summary>Authenticates the caller with the right to sync, applies, and tells the callback how it went.</summary>
+        /// <summary>Authenticates the caller with the right to sync, applies, and tells the callback how it went (SyncJob).</summary>
         private void Sync(TpAuthentication authentication, Action<ITellaLinConnection, Action<int, int>> apply)
         {
             ITpSyncCallbackService callback = OperationContext.Current.GetCallbackChannel<ITpSyncCallbackService>();
-            TpFault fault = null;
-            TpFault error = ExecuteSafeCall(() =>
-            {
-                ITellaLinConnection connection = Evaluate(authentication, out fault, ALLOWED_TO_SYNC);
-                if (fault == null)
-                {
-                    apply(connection, (done, count) => callback.SyncProgress(done * 100 / count));
-                }
-            });
-
-            fault = fault ?? error;
-            if (fault == null)
-            {
-                callback.SyncSucceeded();
-            }
-            else
-            {
-                callback.SyncFailed(fault);
-            }
+            SyncJob.Run((out TpFault fault) => Evaluate(authentication, out fault, ALLOWED_TO_SYNC), ex => new TpFault(ex), apply,
+                callback.SyncProgress, callback.SyncSucceeded, callback.SyncFailed);
         }
 
         private static List<IProject> ToProjects(IEnumerable<ProjectDto> projects)
