@@ -60,8 +60,6 @@ namespace TellaLin.Core.Services
                 .ForMember(dto => dto.TimeRecordingPrecision, opt => opt.MapFrom(src => src.RoundPrecisionInMinutes))
                 .ForMember(dto => dto.MaxTimeOfInactivity, opt => opt.MapFrom(src => src.AcceptedTimeOfInactivity));
 
-            Mapper.CreateMap<IUser, UserProfileDto>();
-            Mapper.CreateMap<IUser, SyncUserProfileDto>();
             Mapper.CreateMap<IApplicationLicense, ApplicationLicenseDto>();
         }
 
@@ -115,6 +113,16 @@ namespace TellaLin.Core.Services
             target.Precision = settings.TimeRecordingPrecision > 1 ? TpPrecision.CustomRounding : TpPrecision.Minute;
             target.RoundPrecisionInMinutes = settings.TimeRecordingPrecision;
             target.AcceptedTimeOfInactivity = settings.MaxTimeOfInactivity;
+        }
+
+        public static UserProfileDto ToUserProfileDto(this IUser user)
+        {
+            return new UserProfileDto { Id = user.Id, SaveAsName = user.SaveAsName, LogonName = user.LogonName };
+        }
+
+        public static SyncUserProfileDto ToSyncUserProfileDto(this IUser user)
+        {
+            return new SyncUserProfileDto { Id = user.Id, SaveAsName = user.SaveAsName, LogonName = user.LogonName, LastSyncTime = user.LastSyncTime };
         }
 
         public static T[] ToDtos<TSource, T>(this IEnumerable<TSource> items)

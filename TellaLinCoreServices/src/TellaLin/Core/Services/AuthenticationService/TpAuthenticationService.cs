@@ -29,7 +29,7 @@ namespace TellaLin.Core.Services.AuthenticationService
             UserProfileDto[] result = null;
             fault = Call(authentication, CAN_LOGON, () => result = Permissions.Contains(CAN_SWITCH_IDENTITY)
                 ? AuthorizedUsers()
-                : new[] { LogonUser }.ToDtos<IUser, UserProfileDto>());
+                : new[] { LogonUser.ToUserProfileDto() });
             return result;
         }
 
@@ -43,7 +43,7 @@ namespace TellaLin.Core.Services.AuthenticationService
 
         private UserProfileDto[] AuthorizedUsers()
         {
-            return Factory.UserService.SearchAuthorizedUsers(Connection, new UserSearchStub()).ToDtos<IUser, UserProfileDto>();
+            return Factory.UserService.SearchAuthorizedUsers(Connection, new UserSearchStub()).Select(MappingDefinitions.ToUserProfileDto).ToArray();
         }
     }
 }

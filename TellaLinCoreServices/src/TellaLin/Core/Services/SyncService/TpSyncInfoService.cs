@@ -20,7 +20,7 @@ namespace TellaLin.Core.Services.SyncService
             SyncUserProfileDto[] result = null;
             fault = Call(authentication, ALLOWED_TO_SYNC, () => result = (Permissions.Contains(CAN_CHOOSE_PROFILE)
                 ? Factory.UserService.SearchAuthorizedUsers(Connection, new UserSearchStub())
-                : new List<IUser> { LogonUser }).ToDtos<IUser, SyncUserProfileDto>());
+                : new List<IUser> { LogonUser }).Select(MappingDefinitions.ToSyncUserProfileDto).ToArray());
             return result;
         }
 
