@@ -68,11 +68,13 @@ namespace TellaLin.Facade.NUnits
         }
 
         [Test]
-        public void BreakIsShownByState()
+        public void BreakIsShownByStateAndResumeKeepsDescription()
         {
-            Run("/start");
+            Run("/start", "/desc=Invoices");
             StringAssert.Contains("Break started", Run("/break"));
             StringAssert.Contains("is on a break since", Run("/state"));
+            Run("/start");
+            StringAssert.Contains("Description: Invoices", Run("/state"));
         }
 
         [Test]

@@ -82,7 +82,7 @@ namespace TellaLin.Business
                 active = new ActiveTimeEntryStub { UserId = userId, LogonTime = now, Usage = TimeEntryType.WorkTime };
             active.ProjectId = projectId;
             active.TaskId = taskId;
-            active.Description = description;
+            active.Description = description ?? active.Description;
             Save(connection, active);
         }
 
