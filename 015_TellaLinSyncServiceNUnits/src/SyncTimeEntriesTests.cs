@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using NUnit.Framework;
 using TellaLin.Business;
+using TellaLin.Dao.Projects;
 using TellaLin.Dao.TimeEntries;
 using TellaLin.SyncService.Dto;
 using TellaLin.SyncService.NUnits.TpSyncService;
@@ -52,6 +53,29 @@ namespace TellaLin.SyncService.NUnits {
             var filter = new TimeEntryFilterStub { UserId = Factory.UserService.EvaluateUserId(TestDatabase.Connection, "testuser") };
             CollectionAssert.AreEquivalent(new[] { te1.Description, te2.Description },
                 Factory.TimeEntryService.SearchTimeEntries(TestDatabase.Connection, filter).Select(e => e.Description));
+        }
+
+        [Test]
+        public void ApplyTimeEntriesWithoutProjectOrCommonTasks() {
+            var authentication = new Core.TpAuthentication(new CultureInfo("de-DE"), "testuser", null);
+            var entry = new TimeEntryDto { LogonTime = DateTime.Today.AddDays(-2).AddHours(8), LogoffTime = DateTime.Today.AddDays(-2).AddHours(9), Description = "no project" };
+
+            Sync(service => service.ApplyProjects(authentication, new ProjectDto[0], new[] { new TaskDto { Id = Guid.NewGuid(), TaskName = "kept" } }));
+            Sync(service => service.ApplyTimeEntries(authentication, new[] { entry }, null, null));
+
+            CollectionAssert.Contains(Factory.ProjectService.GetCommonTasks(TestDatabase.Connection).Select(t => t.Description), "kept");
+            var filter = new TimeEntryFilterStub { UserId = Factory.UserService.EvaluateUserId(TestDatabase.Connection, "testuser") };
+            Assert.AreEqual(ProjectStub.DEFAULT_PROJECT,
+                Factory.TimeEntryService.SearchTimeEntries(TestDatabase.Connection, filter).Single(e => e.Description == entry.Description).ProjectName);
+        }
+
+        private static void Sync(Action<TpSyncServiceClient> call) {
+            var callback = new SyncCallback();
+            ServiceLocator.TpSyncService(callback, service => {
+                call(service);
+                Assert.IsTrue(callback.WaitForEnd(), "No end of sync");
+            });
+            Assert.IsNull(callback.Fault, callback.Fault != null ? callback.Fault.Message : string.Empty);
         }
     }
 }

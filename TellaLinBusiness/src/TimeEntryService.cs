@@ -427,7 +427,7 @@ namespace TellaLin.Business
                 throw new MissingProjectOrTaskDefinitionException();
 
             Dictionary<Guid, Guid> projectIdLookup, taskIdLookup;
-            ((IProjectSyncService)Factory.ProjectService).ApplyProjects(connection, targetUserId, projectList, commonList,
+            ((IProjectSyncService)Factory.ProjectService).ApplyProjects(connection, targetUserId, projectList, commonTasks == null ? null : commonList,
                                                                          out projectIdLookup, out taskIdLookup, null);
             if (entries.Count == 0)
                 return;
@@ -446,6 +446,8 @@ namespace TellaLin.Business
                     entry.UserId = targetUserId;
                     if (entry.ProjectId != Guid.Empty)
                         entry.ProjectId = projectIdLookup[entry.ProjectId];
+                    else if (IsTimeBased(entry))
+                        entry.ProjectId = Factory.ProjectService.GetDefaultProjectId(connection);
                     if (entry.TaskId != Guid.Empty)
                         entry.TaskId = taskIdLookup[entry.TaskId];
                     entry.WorkTime100 = Math.Max(0, entry.Duration100 - entry.BreakTime100);
