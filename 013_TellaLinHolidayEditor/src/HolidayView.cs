@@ -433,7 +433,7 @@ namespace TellaLin.HolidayEditor
 			{
 				IOfficialHoliday holiday = form.ResultHoliday;
 				ListViewItem item = new ListViewItem(new string[] 
-                    { holiday.GetDate(DateTime.Now.Year).ToShortDateString(), holiday.Name, 
+                    { holiday.GetDate(currentYear).ToShortDateString(), holiday.Name, 
                         HolidayReader.GetRegisteredString("Holidays", this.FixName(holiday.GetType().Name)), 
                         holiday.ValidationInformation });
 				item.Tag = holiday;
@@ -457,7 +457,7 @@ namespace TellaLin.HolidayEditor
 			{
 				IOfficialHoliday holiday = form.ResultHoliday;
 				ListViewItem item = this.SelectedItems[0];
-				item.Text = holiday.GetDate(DateTime.Now.Year).ToShortDateString();
+				item.Text = holiday.GetDate(currentYear).ToShortDateString();
 				item.SubItems[1].Text = holiday.Name;
                 item.SubItems[2].Text = HolidayReader.GetRegisteredString("Holidays", this.FixName(holiday.GetType().Name));
 				item.SubItems[3].Text = holiday.ValidationInformation;

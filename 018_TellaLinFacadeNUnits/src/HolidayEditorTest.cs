@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Reflection;
 using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
@@ -61,6 +64,37 @@ namespace TellaLin.Facade.NUnits
 			view.SetHolidayList(country, null, 2026);
 			Assert.AreEqual(1, view.Items.Count, "a holiday valid until 2025 is left out");
 			Assert.AreEqual(new DateTime(2026, 4, 5).ToShortDateString(), view.Items[0].Text);
+		}
+
+		[Test]
+		public void AddedOrEditedHolidayIsListedInTheYearOnDisplay()
+		{
+			int year = DateTime.Today.Year - 1;
+			ICountry country = Country("A");
+			using (Form form = new Form())
+			using (System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 200 })
+			{
+				HolidayView view = new HolidayView("HolidayEditor");
+				form.Controls.Add(view);
+				form.Show();
+				view.SetHolidayList(country, null, year);
+				// HolidayForm reads its texts under the exe's name, "HolidayEditor" in the program; the runner's name reads those.
+				Hashtable readers = (Hashtable)typeof(PrilaVia.Windows.Localization).GetField("readerHash", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(PrilaVia.Windows.Localization.Singleton);
+				readers[Path.GetFileNameWithoutExtension(Application.ExecutablePath)] = PrilaVia.Windows.Localization.Singleton.GetReader("HolidayEditor");
+				ok.Tick += delegate
+				{
+					foreach (Form open in new ArrayList(Application.OpenForms))
+						if (open is HolidayForm)
+							open.GetType().GetMethod("okButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(open, new object[] { null, EventArgs.Empty });
+				};
+				ok.Start();
+				view.AddHoliday(null, EventArgs.Empty);
+				Assert.AreEqual(country.OfficialHolidays[0].GetDate(year).ToShortDateString(), view.Items[0].Text, "added");
+				view.SetHolidayList(country, null, year);
+				view.Items[0].Selected = true;
+				typeof(HolidayView).GetMethod("EditHoliday", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
+				Assert.AreEqual(country.OfficialHolidays[0].GetDate(year).ToShortDateString(), view.Items[0].Text, "edited");
+			}
 		}
 
 		[Test]
