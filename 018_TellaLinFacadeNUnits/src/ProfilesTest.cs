@@ -164,14 +164,19 @@ namespace TellaLin.Facade.NUnits
             Assert.AreEqual(4 * 8 + 5.5, model.HoursPerWeek, "net of the half-hour breaks");
         }
 
+        /// <summary>The dialog after logon and the automatic recording are one setting: choosing one leaves the other.</summary>
         [Test]
-        public void WatcherSettingsAreSavedForTheUser()
+        public void WatcherSettingsAreSavedForTheUserAsTheDialogShowsThem()
         {
             IUser user = NewUser("profilesWatcher");
             using (WatcherOptionDialog dialog = new WatcherOptionDialog(connection, user.Id, false))
             {
                 dialog.Show();
-                Get<CheckBox>(dialog, "chkAutomaticStartEndLogging").Checked = true;
+                Control showDialog = Get<Control>(dialog, "chkShowDialogAfterLogon"), automatic = Get<Control>(dialog, "chkAutomaticStartEndLogging");
+                PropertyInfo tick = showDialog.GetType().GetProperty("Checked");
+                tick.SetValue(showDialog, true, null);
+                tick.SetValue(automatic, true, null);
+                Assert.IsFalse((bool)tick.GetValue(showDialog, null), "choosing the automatic recording leaves the dialog after logon");
                 Ok(dialog);
             }
             Assert.IsTrue(Factory.ConfigurationProvider.LoadNorneRexSettings(connection, user.Id).AutomaticStartEndLogging);

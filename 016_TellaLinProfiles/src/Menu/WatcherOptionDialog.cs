@@ -19,8 +19,8 @@ namespace TellaLin.Profiles.Menu
         private readonly Guid userId;
         private readonly bool readOnly;
         private readonly INorneRexSettings settings;
-        private CheckBox chkShowDialogAfterLogon;
-        private CheckBox chkAutomaticStartEndLogging;
+        private RadioButton chkShowDialogAfterLogon;
+        private RadioButton chkAutomaticStartEndLogging;
         private CheckBox chkRecordBreakTime;
         private CheckBox chkRemind;
         private NumericUpDown numRemindMinutes;
@@ -78,11 +78,11 @@ namespace TellaLin.Profiles.Menu
 
         private T Row<T>(string name, T control) where T : Control
         {
-            if (!(control is CheckBox))
+            if (!(control is ButtonBase))
                 Controls.Add(new Label { Name = "lbl" + name, Location = new Point(12, top + 3), Size = new Size(220, 20) });
             control.Name = name;
-            control.Location = new Point(control is CheckBox ? 12 : 240, top);
-            control.Width = control is CheckBox ? 320 : 80;
+            control.Location = new Point(control is ButtonBase ? 12 : 240, top);
+            control.Width = control is ButtonBase ? 320 : 80;
             Controls.Add(control);
             top += 28;
             return control;
@@ -90,8 +90,8 @@ namespace TellaLin.Profiles.Menu
 
         private void InitializeComponent()
         {
-            chkShowDialogAfterLogon = Row("chkShowDialogAfterLogon", new CheckBox());
-            chkAutomaticStartEndLogging = Row("chkAutomaticStartEndLogging", new CheckBox());
+            chkShowDialogAfterLogon = Row("chkShowDialogAfterLogon", new RadioButton());
+            chkAutomaticStartEndLogging = Row("chkAutomaticStartEndLogging", new RadioButton());
             chkRecordBreakTime = Row("chkRecordBreakTime", new CheckBox());
             chkRemind = Row("chkRemind", new CheckBox());
             numRemindMinutes = Row("RemindMinutes", new NumericUpDown { Maximum = 1440 });
