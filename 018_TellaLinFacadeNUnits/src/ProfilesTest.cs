@@ -242,6 +242,22 @@ namespace TellaLin.Facade.NUnits
             Assert.AreEqual(UserRights.View, Load(Factory.UserService.EvaluateUserId(connection, "profilesDrag (2)")).Rights, "the copy");
         }
 
+        /// <summary>The mapping shipped beside the programs (CtrlState.ini) has the Edit items follow GetConnectionState.</summary>
+        [Test]
+        public void EditItemsAreEnabledOnlyWithADatabase()
+        {
+            using (TellaLin.Profiles.MainForm form = new TellaLin.Profiles.MainForm())
+            {
+                form.Connection = Factory.DatabaseProvider.CreateConnection();
+                form.Initialize();
+                Assert.IsFalse(Get<ToolStripMenuItem>(form, "menuEditAdd").Enabled, "no database");
+                Assert.IsTrue(Get<ToolStripMenuItem>(form, "fileExit").Enabled);
+                form.Connection = connection;
+                Call(form, "RefreshControlState");
+                Assert.IsTrue(Get<ToolStripMenuItem>(form, "menuEditAdd").Enabled);
+            }
+        }
+
         [Test]
         public void DeleteSkipsTheCurrentUser()
         {
