@@ -96,6 +96,7 @@ namespace TellaLin.Profiles.Content
             viewNode = roleRoot.Nodes.Add("View", Reader.GetRegisteredString(this, UserRights.View));
             noneNode = roleRoot.Nodes.Add("None", Reader.GetRegisteredString(this, UserRights.None));
             roleTree.ExpandAll();
+            roleTree.SelectedNode = roleRoot;
 
             userView.Columns.Clear();
             userView.Columns.Add(Reader.GetRegisteredString(this, Resources.LogonName)).Width = 160;
