@@ -52,7 +52,7 @@ namespace TellaLin.UIDataModel.Clipboard
             ///--- generic ASCII text
             if (format == DataFormats.Text)
             {
-                return textStream;
+                return System.Text.Encoding.UTF8.GetString(textStream.ToArray());
             }
 
             ///--- HTML based table format
