@@ -1,0 +1,7 @@
+namespace TellaLin.Common.Wpf.Frames
+{
+    /// <summary>A frame that always fades its pages in (the Watcher's window).</summary>
+    public class FaderFrame : AnimationFrame
+    {
+    }
+}
