@@ -277,6 +277,16 @@ namespace TellaLin.Common.Wpf.ViewModel
             return new ViewModelCommand(execute, canExecute, useCommandManager);
         }
 
+        /// <summary>Makes a command of a handler pair whose sender and event-argument types are given.</summary>
+        protected ICommand RegisterCommand<TSender, TEventArgs>(Action<TSender, TEventArgs> execute, Action<TSender, CanExecuteRoutedEventArgs> canExecute, bool useCommandManager = false)
+            where TEventArgs : RoutedEventArgs
+        {
+            return RegisterCommand(
+                (sender, e) => execute((TSender)sender, (TEventArgs)(RoutedEventArgs)e),
+                canExecute == null ? null : new CanExecuteRoutedEventHandler((sender, e) => canExecute((TSender)sender, e)),
+                useCommandManager);
+        }
+
         /// <summary>
         /// Handles a routed command of WPF (such as ApplicationCommands.Close) in every window of the application, by a
         /// class command binding on Window. Routed commands are always requeried through WPF's CommandManager, so
