@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
 
@@ -20,6 +21,11 @@ namespace PrilaVia.Utils
                     property.SetValue(target, property.GetValue(source, null), null);
             }
             return target;
+        }
+
+        public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source)
+        {
+            return new ObservableCollection<T>(source);
         }
 
         public static List<TTarget> CloneCollection<TTarget, TSource>(this IEnumerable<TSource> source) where TTarget : TSource, new()

@@ -240,6 +240,7 @@ namespace TellaLin.Wpf.Common.UI.ProjectService {
 namespace TellaLin.Wpf.Common.UI.ProjectService {
     
     
+#if false // contracts.example version of IProjectService: Reference.2.cs holds the served one (tempuri)
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ProjectService.IProjectService")]
     public interface IProjectService {
@@ -386,6 +387,7 @@ namespace TellaLin.Wpf.Common.UI.ProjectService {
         
         bool EndActiveProjectsAvailable(out TellaLin.Core.Services.AuthenticationService.Dto.TpFault fault, System.IAsyncResult result);
     }
+#endif
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public interface IProjectServiceChannel : TellaLin.Wpf.Common.UI.ProjectService.IProjectService, System.ServiceModel.IClientChannel {
