@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using AraCrypt;
+using TellaLin.Business;
+using TellaLin.Business.Client;
+using TellaLin.Dao;
+using TellaLin.Dao.Core;
+using TellaLin.Dao.Users;
+using TellaLin.UIDataModel.Settings;
+
+namespace TellaLin.Wpf.Common.UI.NUnits {
+    /// <summary>
+    /// Makes the tests' database anew (TestDb/TellaLin.WpfCommonUITest.mdb) and sets it as the default connection the
+    /// services open: admin (all rights), editor (may edit, password "password"), viewer (view rights only); all
+    /// registered for the trial, as after their first logon.
+    /// </summary>
+    public static class TestDatabase {
+        public static void Create() {
+            ITellaLinConnection connection = Factory.DatabaseProvider.CreateConnection();
+            connection.DatabaseFile = Path.GetFullPath(Path.Combine("TestDb", "TellaLin.WpfCommonUITest.mdb"));
+            connection.TpDatabaseType = TpDatabaseType.Access;
+            File.Delete(connection.DatabaseFile);
+            Factory.DatabaseProvider.CreateDatabase(connection);
+            Factory.DatabaseProvider.PreFillDatabase(connection, ClientFactory.ClientHolidayService.GetDefaultHolidayDefinitions());
+
+            List<Guid> userIds = new List<Guid> {
+                AddUser(connection, "admin", UserRights.Admin, null),
+                AddUser(connection, "editor", UserRights.Edit, Md5Crypt.ComputeHash("password")),
+                AddUser(connection, "viewer", UserRights.View, null)
+            };
+            Factory.GetTpClientLicensingService(TpProducts.ApplicationKey).RegisterUsers(connection, userIds);
+            ClientFactory.TpClientGuiProvider.SetDefaultConnection(connection);
+        }
+
+        private static Guid AddUser(ITellaLinConnection connection, string logonName, UserRights rights, string passwordHash) {
+            IUser user = Factory.UserService.CreateUser(connection, logonName);
+            user.Rights = rights;
+            user.Md5PassHash = passwordHash;
+            return Factory.UserService.SaveUser(connection, user).Id;
+        }
+    }
+}
