@@ -4,6 +4,7 @@ using System.Linq;
 using System.ServiceModel;
 using NUnit.Framework;
 using TellaLin.Core.Services;
+using TellaLin.Xtras;
 
 namespace TellaLin.Wpf.Common.UI.NUnits {
     /// <summary>
@@ -17,6 +18,7 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
 
         [SetUp]
         public void SetupTestCases() {
+            TellaLinHelper.InitializeWpfClient();
             TestDatabase.Create();
             MappingDefinitions.Init();
             Host(typeof(Core.Services.AuthenticationService.TpAuthenticationService), 8750);

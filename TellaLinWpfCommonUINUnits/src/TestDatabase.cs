@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using AraCrypt;
 using TellaLin.Business;
 using TellaLin.Business.Client;
 using TellaLin.Dao;
 using TellaLin.Dao.Core;
+using TellaLin.Dao.Projects;
 using TellaLin.Dao.Users;
 using TellaLin.UIDataModel.Settings;
 
@@ -16,6 +18,9 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
     /// registered for the trial, as after their first logon.
     /// </summary>
     public static class TestDatabase {
+        /// <summary>The "NN" project of common tasks that PreFillDatabase adds.</summary>
+        public static Guid ProjectId { get; private set; }
+
         public static void Create() {
             ITellaLinConnection connection = Factory.DatabaseProvider.CreateConnection();
             connection.DatabaseFile = Path.GetFullPath(Path.Combine("TestDb", "TellaLin.WpfCommonUITest.mdb"));
@@ -31,6 +36,7 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
             };
             Factory.GetTpClientLicensingService(TpProducts.ApplicationKey).RegisterUsers(connection, userIds);
             ClientFactory.TpClientGuiProvider.SetDefaultConnection(connection);
+            ProjectId = Factory.ProjectService.SearchProjects(connection, new ProjectSearchStub()).Single().Id;
         }
 
         private static Guid AddUser(ITellaLinConnection connection, string logonName, UserRights rights, string passwordHash) {
