@@ -4,7 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using TellaLin.Business.Client;
 using TellaLin.Common.Wpf.Commands;
-using TellaLin.Common.Wpf.Controller.Kernel;
+using static TellaLin.Common.Wpf.Controller.Kernel;
 using TellaLin.Common.Wpf.Events;
 using TellaLin.Common.Wpf.Resources;
 using TellaLin.Common.Wpf.ViewModel;

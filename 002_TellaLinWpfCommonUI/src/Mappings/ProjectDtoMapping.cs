@@ -15,7 +15,7 @@ namespace TellaLin.Wpf.Common.UI.Mappings
                 .ForMember(dto => dto.Id, opt => opt.MapFrom(src => src.Id))
                 .ForMember(dto => dto.Name, opt => opt.MapFrom(src => src.ProjectName))
                 .ForMember(dto => dto.Description, opt => opt.MapFrom(src => src.ProjectDescription))
-                .ForMember(dto => dto.Tasks, opt => opt.MapFrom(src => src.TaskList.Select((task) =>
+                .ForMember(dto => dto.Tasks, opt => opt.ResolveUsing(src => src.TaskList.Select((task) =>
                 {
                     return task.ToTaskItem();
                 }).ToObservableCollection()))                        
