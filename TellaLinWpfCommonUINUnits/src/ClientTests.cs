@@ -12,6 +12,7 @@ using TellaLin.UIDataModel.Settings;
 using TellaLin.Wpf.Common.UI.AuthenticationService;
 using TellaLin.Wpf.Common.UI.CommonTaskService;
 using TellaLin.Wpf.Common.UI.LicensingService;
+using TellaLin.Wpf.Common.UI.Mappings;
 using TellaLin.Wpf.Common.UI.ProjectService;
 using TellaLin.Wpf.Common.UI.TimeEntryLoggingService;
 using TellaLin.Wpf.Common.UI.TimeEntryService;
@@ -78,7 +79,10 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
             Assert.IsTrue(none == null || none.LoggingState == TimeEntryLoggingState.NoActiveEntry);
         }
 
-        /// <summary>EditTimeEntryViewModel's SaveCommand: a past entry is saved; one that ends before it starts is refused.</summary>
+        /// <summary>
+        /// EditTimeEntryViewModel's SaveCommand: a past entry is saved, and changed as one without the right to manage
+        /// entries would; one that ends before it starts is refused.
+        /// </summary>
         [Test]
         public void SavePastTimeEntry() {
             var client = new TimeEntryServiceClient(Setup.Binding, Setup.Address(typeof(Services.TimeEntryService.TimeEntryService)));
@@ -88,6 +92,9 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
             TimeEntrySaveResult result = client.ValidateAndSaveTimeEntry(out fault, As("admin"), entry);
             Assert.IsNull(fault);
             Assert.AreEqual(TimeEntrySaveResult.Ok, result);
+            // without the right to manage time entries the view model saves through TimeEntryDtoMapping
+            var shown = new TimeEntryDto { Id = entry.Id, ProjectId = entry.ProjectId, Description = "Past, renamed" };
+            Assert.AreEqual(TimeEntrySaveResult.Ok, client.ValidateAndSaveRestrictedTimeEntry(out fault, As("admin"), shown.ToRestrictedTimeEntryDto()));
 
             entry = new TimeEntrySaveDto { Id = Guid.NewGuid(), IsNew = true, ProjectId = TestDatabase.ProjectId, LogonTime = start, LogoffTime = start.AddHours(-1) };
             result = client.ValidateAndSaveTimeEntry(out fault, As("admin"), entry);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.ServiceModel;
 using NUnit.Framework;
 using TellaLin.Core.Services;
+using TellaLin.Wpf.Common.UI.Mappings;
 using TellaLin.Xtras;
 
 namespace TellaLin.Wpf.Common.UI.NUnits {
@@ -21,6 +22,7 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
             TellaLinHelper.InitializeWpfClient();
             TestDatabase.Create();
             MappingDefinitions.Init();
+            TimeEntryDtoMapping.Init(); // as the Watcher's controller does at its start
             Host(typeof(Core.Services.AuthenticationService.TpAuthenticationService), 8750);
             Host(typeof(Core.Services.TimeEntryLoggingService.TimeEntryLoggingService), 8751);
             Host(typeof(Core.Services.TimeEntryService.TimeEntryService), 8752);
