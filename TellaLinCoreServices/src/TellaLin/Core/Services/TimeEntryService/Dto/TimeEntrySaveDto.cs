@@ -5,8 +5,9 @@ using TellaLin.Dao.TimeEntries;
 
 namespace TellaLin.Core.Services.TimeEntryService.Dto
 {
-    /// <summary>A time entry to save whole (an entry of its own, or one that a sync brings).</summary>
+    /// <summary>A time entry to save whole (an entry of its own, or one that a sync brings); the clients also send a TimeEntryDto.</summary>
     [DataContract]
+    [KnownType(typeof(TimeEntryDto))]
     public class TimeEntrySaveDto : AuditEntityDto
     {
         [DataMember]
