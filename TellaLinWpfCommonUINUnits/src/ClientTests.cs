@@ -87,17 +87,18 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
         public void SavePastTimeEntry() {
             var client = new TimeEntryServiceClient(Setup.Binding, Setup.Address(typeof(Services.TimeEntryService.TimeEntryService)));
             DateTime start = DateTime.Today.AddDays(-1).AddHours(8);
-            var entry = new TimeEntrySaveDto { Id = Guid.NewGuid(), IsNew = true, ProjectId = TestDatabase.ProjectId, LogonTime = start, LogoffTime = start.AddHours(4), Description = "Past" };
+            // the view model sends the TimeEntryDto it edits
+            var entry = new TimeEntryDto { Id = Guid.NewGuid(), IsNew = true, ProjectId = TestDatabase.ProjectId, LogonTime = start, LogoffTime = start.AddHours(4), Description = "Past" };
             TpFault fault;
             TimeEntrySaveResult result = client.ValidateAndSaveTimeEntry(out fault, As("admin"), entry);
             Assert.IsNull(fault);
             Assert.AreEqual(TimeEntrySaveResult.Ok, result);
-            // without the right to manage time entries the view model saves through TimeEntryDtoMapping
-            var shown = new TimeEntryDto { Id = entry.Id, ProjectId = entry.ProjectId, Description = "Past, renamed" };
-            Assert.AreEqual(TimeEntrySaveResult.Ok, client.ValidateAndSaveRestrictedTimeEntry(out fault, As("admin"), shown.ToRestrictedTimeEntryDto()));
+            // without the right to manage time entries it saves through TimeEntryDtoMapping
+            entry.Description = "Past, renamed";
+            Assert.AreEqual(TimeEntrySaveResult.Ok, client.ValidateAndSaveRestrictedTimeEntry(out fault, As("admin"), entry.ToRestrictedTimeEntryDto()));
 
-            entry = new TimeEntrySaveDto { Id = Guid.NewGuid(), IsNew = true, ProjectId = TestDatabase.ProjectId, LogonTime = start, LogoffTime = start.AddHours(-1) };
-            result = client.ValidateAndSaveTimeEntry(out fault, As("admin"), entry);
+            var wrong = new TimeEntrySaveDto { Id = Guid.NewGuid(), IsNew = true, ProjectId = TestDatabase.ProjectId, LogonTime = start, LogoffTime = start.AddHours(-1) };
+            result = client.ValidateAndSaveTimeEntry(out fault, As("admin"), wrong);
             client.Close();
             Assert.AreEqual(TimeEntrySaveResult.NotSaved, result);
             StringAssert.EndsWith("StartIsLaterThanEndException", fault.FaultType);

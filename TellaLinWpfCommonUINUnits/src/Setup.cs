@@ -23,12 +23,12 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
             TestDatabase.Create();
             MappingDefinitions.Init();
             TimeEntryDtoMapping.Init(); // as the Watcher's controller does at its start
-            Host(typeof(Core.Services.AuthenticationService.TpAuthenticationService), 8750);
-            Host(typeof(Core.Services.TimeEntryLoggingService.TimeEntryLoggingService), 8751);
-            Host(typeof(Core.Services.TimeEntryService.TimeEntryService), 8752);
-            Host(typeof(Core.Services.ProjectService.ProjectService), 8753);
-            Host(typeof(Core.Services.TaskService.CommonTaskService), 8754);
-            Host(typeof(Core.Services.LicensingService.LicensingService), 8755);
+            Host(typeof(TellaLin.Core.Services.AuthenticationService.TpAuthenticationService), 8750);
+            Host(typeof(TellaLin.Core.Services.TimeEntryLoggingService.TimeEntryLoggingService), 8751);
+            Host(typeof(TellaLin.Core.Services.TimeEntryService.TimeEntryService), 8752);
+            Host(typeof(TellaLin.Core.Services.ProjectService.ProjectService), 8753);
+            Host(typeof(TellaLin.Core.Services.TaskService.CommonTaskService), 8754);
+            Host(typeof(TellaLin.Core.Services.LicensingService.LicensingService), 8755);
         }
 
         [TearDown]
