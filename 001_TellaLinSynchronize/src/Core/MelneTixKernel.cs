@@ -9,7 +9,7 @@ namespace TellaLin.Synchronize.Core
   using TellaLin.Common.Wpf.EventAggregation;
   using TellaLin.Synchronize.Entities;
   using TellaLin.Synchronize.Mappings;
-  using TellaLin.Synchronize.TpAuthenticationService;
+  using TellaLin.Wpf.Common.UI.AuthenticationService;
 
   public class MelneTixKernel : Kernel
   {

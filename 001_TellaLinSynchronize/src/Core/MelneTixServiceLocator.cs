@@ -44,9 +44,9 @@ namespace TellaLin.Synchronize.Core
             }
         }
 
-        public static void TpAuthenticationService(Action<TellaLin.Synchronize.TpAuthenticationService.TpAuthenticationServiceClient> serviceCall)
+        public static void TpAuthenticationService(Action<TellaLin.Wpf.Common.UI.AuthenticationService.TpAuthenticationServiceClient> serviceCall)
         {
-            var pp = Ninjects.Kernel.Get<TellaLin.Synchronize.TpAuthenticationService.TpAuthenticationServiceClient>();
+            var pp = Ninjects.Kernel.Get<TellaLin.Wpf.Common.UI.AuthenticationService.TpAuthenticationServiceClient>();
             try
             {
                 pp.Open();
@@ -74,9 +74,9 @@ namespace TellaLin.Synchronize.Core
             }
         }
 
-        public static void ProjectService(Action<TellaLin.Synchronize.ProjectService.ProjectServiceClient> serviceCall)
+        public static void ProjectService(Action<TellaLin.Wpf.Common.UI.ProjectService.ProjectServiceClient> serviceCall)
         {
-            var pp = Ninjects.Kernel.Get<TellaLin.Synchronize.ProjectService.ProjectServiceClient>();
+            var pp = Ninjects.Kernel.Get<TellaLin.Wpf.Common.UI.ProjectService.ProjectServiceClient>();
             try
             {
                 pp.Open();
@@ -89,9 +89,9 @@ namespace TellaLin.Synchronize.Core
             }
         }
 
-        public static void CommonTaskService(Action<TellaLin.Synchronize.CommonTaskService.CommonTaskServiceClient> serviceCall)
+        public static void CommonTaskService(Action<TellaLin.Wpf.Common.UI.CommonTaskService.CommonTaskServiceClient> serviceCall)
         {
-            var pp = Ninjects.Kernel.Get<TellaLin.Synchronize.CommonTaskService.CommonTaskServiceClient>();
+            var pp = Ninjects.Kernel.Get<TellaLin.Wpf.Common.UI.CommonTaskService.CommonTaskServiceClient>();
             try
             {
                 pp.Open();
@@ -108,9 +108,9 @@ namespace TellaLin.Synchronize.Core
         {
             Ninjects.Kernel.Bind<TellaLin.Synchronize.TpSyncInfoService.TpSyncInfoServiceClient>().ToProvider(new WcfServiceProvider<TellaLin.Synchronize.TpSyncInfoService.TpSyncInfoServiceClient>("NamedPipeBinding", TellaLin.Synchronize.Core.MelneTixServiceHoster.SyncInfoServiceBaseAddress.AbsoluteUri + "tpsyncinfo"));
             Ninjects.Kernel.Bind<TellaLin.Synchronize.TpSyncService.TpSyncServiceClient>().ToProvider(new WcfCallbackServiceProvider<TellaLin.Synchronize.TpSyncService.TpSyncServiceClient,ITpSyncServiceCallback>("NamedPipeBinding", TellaLin.Synchronize.Core.MelneTixServiceHoster.SyncServiceBaseAddress.AbsoluteUri + "tpsync"));
-            Ninjects.Kernel.Bind<TellaLin.Synchronize.TpAuthenticationService.TpAuthenticationServiceClient>().ToProvider(new WcfServiceProvider<TellaLin.Synchronize.TpAuthenticationService.TpAuthenticationServiceClient>("NamedPipeBinding", TellaLin.Synchronize.Core.MelneTixServiceHoster.AuthenticationServiceBaseAddress.AbsoluteUri + "tpauth"));
-            Ninjects.Kernel.Bind<TellaLin.Synchronize.ProjectService.ProjectServiceClient>().ToProvider(new WcfServiceProvider<TellaLin.Synchronize.ProjectService.ProjectServiceClient>("NamedPipeBinding", TellaLin.Synchronize.Core.MelneTixServiceHoster.ProjectServiceBaseAddress.AbsoluteUri + "tpprojects"));
-            Ninjects.Kernel.Bind<TellaLin.Synchronize.CommonTaskService.CommonTaskServiceClient>().ToProvider(new WcfServiceProvider<TellaLin.Synchronize.CommonTaskService.CommonTaskServiceClient>("NamedPipeBinding", TellaLin.Synchronize.Core.MelneTixServiceHoster.CommonTaskServiceBaseAddress.AbsoluteUri + "tptasks"));
+            Ninjects.Kernel.Bind<TellaLin.Wpf.Common.UI.AuthenticationService.TpAuthenticationServiceClient>().ToProvider(new WcfServiceProvider<TellaLin.Wpf.Common.UI.AuthenticationService.TpAuthenticationServiceClient>("NamedPipeBinding", TellaLin.Synchronize.Core.MelneTixServiceHoster.AuthenticationServiceBaseAddress.AbsoluteUri + "tpauth"));
+            Ninjects.Kernel.Bind<TellaLin.Wpf.Common.UI.ProjectService.ProjectServiceClient>().ToProvider(new WcfServiceProvider<TellaLin.Wpf.Common.UI.ProjectService.ProjectServiceClient>("NamedPipeBinding", TellaLin.Synchronize.Core.MelneTixServiceHoster.ProjectServiceBaseAddress.AbsoluteUri + "tpprojects"));
+            Ninjects.Kernel.Bind<TellaLin.Wpf.Common.UI.CommonTaskService.CommonTaskServiceClient>().ToProvider(new WcfServiceProvider<TellaLin.Wpf.Common.UI.CommonTaskService.CommonTaskServiceClient>("NamedPipeBinding", TellaLin.Synchronize.Core.MelneTixServiceHoster.CommonTaskServiceBaseAddress.AbsoluteUri + "tptasks"));
             Ninjects.Kernel.Bind<TellaLin.Synchronize.TpCloudSyncService.TpSyncServiceClient>().ToProvider(new WcfServiceProvider<TellaLin.Synchronize.TpCloudSyncService.TpSyncServiceClient>());
 
             Ninjects.Kernel.Bind<TpAuthentication>().ToMethod(ctx => new TpAuthentication(System.Threading.Thread.CurrentThread.CurrentUICulture, TpProducts.ApplicationKey, ClientFactory.TpClientGuiProvider.GetLogonName(ClientFactory.TpClientGuiProvider.GetDefaultConnection()), string.Empty)).InSingletonScope();

@@ -10,7 +10,7 @@ namespace TellaLin.Synchronize.Mappings
 		public static void Init()
 		{
 			Mapper
-				.CreateMap<ProjectDto, Core.Services.ProjectService.Dto.ProjectDto>()
+				.CreateMap<ProjectDto, TellaLin.Core.Services.ProjectService.Dto.ProjectDto>()
 				.ForMember(dto => dto.BackgroundColor, opt => opt.MapFrom(src => src.BackgroundColor))
 				.ForMember(dto => dto.Currency, opt => opt.MapFrom(src => src.Currency))
 				.ForMember(dto => dto.EndDate, opt => opt.MapFrom(src => src.EndDate))
@@ -32,7 +32,7 @@ namespace TellaLin.Synchronize.Mappings
 				.AssertConfigurationIsValid();
 
 			Mapper
-				.CreateMap<Core.Services.ProjectService.Dto.ProjectDto, ProjectDto>()
+				.CreateMap<TellaLin.Core.Services.ProjectService.Dto.ProjectDto, ProjectDto>()
 				.ForMember(dto => dto.BackgroundColor, opt => opt.MapFrom(src => src.BackgroundColor))
 				.ForMember(dto => dto.Currency, opt => opt.MapFrom(src => src.Currency))
 				.ForMember(dto => dto.EndDate, opt => opt.MapFrom(src => src.EndDate))
@@ -53,14 +53,14 @@ namespace TellaLin.Synchronize.Mappings
 				.AssertConfigurationIsValid();
 		}
 
-		public static Core.Services.ProjectService.Dto.ProjectDto ToProjectDto(this ProjectDto project)
+		public static TellaLin.Core.Services.ProjectService.Dto.ProjectDto ToProjectDto(this ProjectDto project)
 		{
-			return Mapper.Map<ProjectDto, Core.Services.ProjectService.Dto.ProjectDto>(project);
+			return Mapper.Map<ProjectDto, TellaLin.Core.Services.ProjectService.Dto.ProjectDto>(project);
 		}
 
-		public static ProjectDto ToProjectDto(this Core.Services.ProjectService.Dto.ProjectDto project)
+		public static ProjectDto ToProjectDto(this TellaLin.Core.Services.ProjectService.Dto.ProjectDto project)
 		{
-			return Mapper.Map<Core.Services.ProjectService.Dto.ProjectDto, ProjectDto>(project);
+			return Mapper.Map<TellaLin.Core.Services.ProjectService.Dto.ProjectDto, ProjectDto>(project);
 		}
 	}
 }

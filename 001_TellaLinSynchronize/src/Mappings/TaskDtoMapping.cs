@@ -6,14 +6,14 @@ namespace TellaLin.Synchronize.Mappings
     {
         public static void Init()
         {
-            Mapper.CreateMap<TpCloudSyncService.TaskDto, Core.Services.ProjectService.Dto.TaskDto>()
-                .ForMember(dto => ((Core.Services.ProjectService.Dto.TaskDto) dto).Id, opt => opt.MapFrom(src => src.Id))
+            Mapper.CreateMap<TpCloudSyncService.TaskDto, TellaLin.Core.Services.ProjectService.Dto.TaskDto>()
+                .ForMember(dto => ((TellaLin.Core.Services.ProjectService.Dto.TaskDto) dto).Id, opt => opt.MapFrom(src => src.Id))
                 .ForMember(dto => dto.TaskName, opt => opt.MapFrom(src => src.TaskName))
                 .ForMember(dto => dto.IsDeleted, opt => opt.MapFrom(src => src.IsDeleted))
-                .ForMember(dto => ((Core.Services.ProjectService.Dto.TaskDto)dto).IsNew, opt => opt.Ignore())
+                .ForMember(dto => ((TellaLin.Core.Services.ProjectService.Dto.TaskDto)dto).IsNew, opt => opt.Ignore())
                 .AssertConfigurationIsValid();
 
-            Mapper.CreateMap<Core.Services.ProjectService.Dto.TaskDto, TpCloudSyncService.TaskDto>()
+            Mapper.CreateMap<TellaLin.Core.Services.ProjectService.Dto.TaskDto, TpCloudSyncService.TaskDto>()
                 .ForMember(dto => dto.Id, opt => opt.MapFrom(src => src.Id))
                 .ForMember(dto => dto.TaskName, opt => opt.MapFrom(src => src.TaskName))
                 .ForMember(dto => dto.IsDeleted, opt => opt.MapFrom(src => src.IsDeleted))
@@ -21,14 +21,14 @@ namespace TellaLin.Synchronize.Mappings
                 .AssertConfigurationIsValid();
         }
 
-        public static Core.Services.ProjectService.Dto.TaskDto ToTaskDto(this TpCloudSyncService.TaskDto task)
+        public static TellaLin.Core.Services.ProjectService.Dto.TaskDto ToTaskDto(this TpCloudSyncService.TaskDto task)
         {
-            return Mapper.Map<TpCloudSyncService.TaskDto, Core.Services.ProjectService.Dto.TaskDto>(task);
+            return Mapper.Map<TpCloudSyncService.TaskDto, TellaLin.Core.Services.ProjectService.Dto.TaskDto>(task);
         }
 
-        public static TpCloudSyncService.TaskDto ToTaskDto(this Core.Services.ProjectService.Dto.TaskDto task)
+        public static TpCloudSyncService.TaskDto ToTaskDto(this TellaLin.Core.Services.ProjectService.Dto.TaskDto task)
         {
-            return Mapper.Map<Core.Services.ProjectService.Dto.TaskDto, TpCloudSyncService.TaskDto>(task);
+            return Mapper.Map<TellaLin.Core.Services.ProjectService.Dto.TaskDto, TpCloudSyncService.TaskDto>(task);
         }
     }
 }

@@ -4,6 +4,7 @@ using TellaLin.Core.Services.TimeEntryService.Dto;
 using TellaLin.Dao.TimeEntries;
 using TellaLin.Synchronize.TpCloudSyncService;
 using TimeEntryType = TellaLin.Dao.TimeEntries.TimeEntryType;
+using TimeEntryDto = TellaLin.Synchronize.TpCloudSyncService.TimeEntryDto;
 
 namespace TellaLin.Synchronize.Mappings
 {
@@ -46,6 +47,12 @@ namespace TellaLin.Synchronize.Mappings
                 .ForMember(dto => dto.Usage, opt => opt.MapFrom(src => MapUsageEnumeration(src.Usage)))
                 .ForMember(dto => dto.ExtensionData, opt => opt.Ignore())
                 .AssertConfigurationIsValid();
+
+            //Searched time entry (upload) -> wcf object
+            Mapper.CreateMap<TellaLin.Core.Services.TimeEntryService.Dto.TimeEntryDto, TimeEntryDto>()
+                .ForMember(dto => dto.Usage, opt => opt.MapFrom(src => MapUsageEnumeration(src.Usage)))
+                .ForMember(dto => dto.ExtensionData, opt => opt.Ignore())
+                .AssertConfigurationIsValid();
         }
 
         public static TimeEntrySaveDto ToTimeEntrySaveDto(this TimeEntryDto timeEntry)
@@ -56,6 +63,11 @@ namespace TellaLin.Synchronize.Mappings
         public static TimeEntryDto ToTimeEntryDto(this TimeEntrySaveDto timeEntry)
         {
             return Mapper.Map<TimeEntrySaveDto, TimeEntryDto>(timeEntry);
+        }
+
+        public static TimeEntryDto ToTimeEntryDto(this TellaLin.Core.Services.TimeEntryService.Dto.TimeEntryDto timeEntry)
+        {
+            return Mapper.Map<TellaLin.Core.Services.TimeEntryService.Dto.TimeEntryDto, TimeEntryDto>(timeEntry);
         }
 
         private static TimeEntryType MapUsageEnumeration(TellaLin.Synchronize.TpCloudSyncService.TimeEntryType usage)

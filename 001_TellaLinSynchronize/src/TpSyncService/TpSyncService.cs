@@ -3,16 +3,6 @@ namespace TellaLin.Synchronize.TpSyncService {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface ITpSyncService {
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ITpSyncService/ApplyProjects", ReplyAction="http://tempuri.org/ITpSyncService/ApplyProjectsResponse")]
-        void ApplyProjects(TellaLin.Core.Services.AuthenticationService.Dto.TpAuthentication authentication, TellaLin.Core.Services.ProjectService.Dto.ProjectDto[] projects, TellaLin.Core.Services.ProjectService.Dto.TaskDto[] commonTasks);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ITpSyncService/ApplyTimeEntries", ReplyAction="http://tempuri.org/ITpSyncService/ApplyTimeEntriesResponse")]
-        void ApplyTimeEntries(TellaLin.Core.Services.AuthenticationService.Dto.TpAuthentication authentication, TellaLin.Core.Services.TimeEntryService.Dto.TimeEntrySaveDto[] timeEntries, TellaLin.Core.Services.ProjectService.Dto.ProjectDto[] projects, TellaLin.Core.Services.ProjectService.Dto.TaskDto[] commonTasks);
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public interface ITpSyncServiceChannel : TellaLin.Synchronize.TpSyncService.ITpSyncService, System.ServiceModel.IClientChannel {
     }
     

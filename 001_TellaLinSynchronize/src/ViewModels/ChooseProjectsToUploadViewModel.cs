@@ -2,15 +2,13 @@ namespace TellaLin.Synchronize.ViewModels
 {
     using System.Collections.ObjectModel;
     using System.Windows.Input;
-    using Commands;
     using Core;
     using NavigationEvents;
     using TellaLin.Core.Services.AuthenticationService.Dto;
     using TellaLin.Core.Services.ProjectService.Dto;
-    using Framework.Extensions;
     using Wpf.Common.UI.Core;
     using Common.Wpf.Commands;
-    using Synchronize.CommonTaskService;
+    using TellaLin.Wpf.Common.UI.CommonTaskService;
     using TellaLin.Synchronize.TpSyncInfoService;
 
     public class ChooseProjectsToUploadViewModel : TpAssistantViewModel

@@ -13,7 +13,7 @@ using TellaLin.Core.Services.AuthenticationService.Dto;
 using TellaLin.Core.Services.ProjectService.Dto;
 using TellaLin.Synchronize.Core;
 using TellaLin.Synchronize.Resources;
-using TellaLin.Synchronize.TpAuthenticationService;
+using TellaLin.Wpf.Common.UI.AuthenticationService;
 using TellaLin.Wpf.Common.UI.Core;
 using IEventAggregator = TellaLin.Common.Wpf.EventAggregation.IEventAggregator;
 

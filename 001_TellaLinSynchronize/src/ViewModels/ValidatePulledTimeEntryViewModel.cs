@@ -7,13 +7,13 @@ namespace TellaLin.Synchronize.ViewModels
   using TellaLin.Common.Wpf.ViewModel;
   using TellaLin.Core.Services.AuthenticationService.Dto;
   using TellaLin.Core.Services.ProjectService.Dto;
-  using TellaLin.Synchronize.CommonTaskService;
+  using TellaLin.Wpf.Common.UI.CommonTaskService;
   using TellaLin.Synchronize.Core;
   using TellaLin.Synchronize.Entities;
   using TellaLin.Synchronize.Mappings;
   using TellaLin.Synchronize.NavigationEvents;
   using TellaLin.Synchronize.Resources;
-  using TellaLin.Synchronize.TpAuthenticationService;
+  using TellaLin.Wpf.Common.UI.AuthenticationService;
   using TellaLin.Synchronize.TpCloudSyncService;
   using TellaLin.Wpf.Common.UI.Core;
   using TellaLin.Core.Services.TimeEntryService.Dto;

@@ -1,0 +1,49 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Globalization;
+using System.Resources;
+
+namespace TellaLin.Synchronize.Resources
+{
+   /// <summary>
+   /// Localized strings of Synchronize (EnterUploadDataStrings.resx).
+   /// </summary>
+   [DebuggerNonUserCode]
+   [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+   public class EnterUploadDataStrings
+   {
+      private static ResourceManager resourceMan;
+      private static CultureInfo resourceCulture;
+
+      internal EnterUploadDataStrings()
+      {
+      }
+
+      [EditorBrowsable(EditorBrowsableState.Advanced)]
+      public static ResourceManager ResourceManager
+      {
+         get
+         {
+            if (ReferenceEquals(resourceMan, null))
+            {
+               resourceMan = new ResourceManager("TellaLin.Synchronize.Resources.EnterUploadDataStrings", typeof(EnterUploadDataStrings).Assembly);
+            }
+            return resourceMan;
+         }
+      }
+
+      [EditorBrowsable(EditorBrowsableState.Advanced)]
+      public static CultureInfo Culture
+      {
+         get { return resourceCulture; }
+         set { resourceCulture = value; }
+      }
+
+      public static string Title { get { return ResourceManager.GetString("Title", resourceCulture); } }
+      public static string EMailAddress { get { return ResourceManager.GetString("EMailAddress", resourceCulture); } }
+      public static string SenderName { get { return ResourceManager.GetString("SenderName", resourceCulture); } }
+      public static string Validation_EmailIsMandatory { get { return ResourceManager.GetString("Validation_EmailIsMandatory", resourceCulture); } }
+      public static string Validation_SenderIsMandatory { get { return ResourceManager.GetString("Validation_SenderIsMandatory", resourceCulture); } }
+   }
+}
