@@ -1,0 +1,89 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.Globalization;
+using System.Linq;
+using System.ServiceModel;
+using NUnit.Framework;
+using TellaLin.Core.Services.AuthenticationService.Dto;
+using TellaLin.Synchronize.Mappings;
+using TellaLin.Synchronize.TpSyncInfoService;
+using TellaLin.Synchronize.TpSyncService;
+using TellaLin.UIDataModel.Settings;
+
+namespace TellaLin.Synchronize.NUnits
+{
+    /// <summary>
+    /// Makes the test database, hosts the local sync services on net.tcp 127.0.0.1 (the ports of the settings; Synchronize's
+    /// hoster uses named pipes, which Mono lacks), starts the cloud stand-in TpCloudSyncServer.exe and sets up the mappings
+    /// as MelneTixKernel does.
+    /// </summary>
+    [SetUpFixture]
+    public class Setup
+    {
+        private static ServiceHost syncHost;
+        private static ServiceHost syncInfoHost;
+        private static Process cloudServer;
+
+        [SetUp]
+        public void SetupTestCases()
+        {
+            TestDatabase.Create();
+            TellaLin.Core.Services.MappingDefinitions.Init();
+            TimeEntryDtoMapping.Init();
+            TaskDtoMapping.Init();
+            ProjectDtoMapping.Init();
+            syncHost = Host(typeof(TellaLin.Core.Services.SyncService.TpSyncService), "SyncServicePort");
+            syncInfoHost = Host(typeof(TellaLin.Core.Services.SyncService.TpSyncInfoService), "SyncInfoServicePort");
+
+            cloudServer = Process.Start(new ProcessStartInfo("mono", "TpCloudSyncServer.exe")
+            {
+                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
+            });
+            Console.WriteLine(cloudServer.StandardOutput.ReadLine());
+        }
+
+        [TearDown]
+        public void TearDownTestCases()
+        {
+            cloudServer.StandardInput.WriteLine();
+            cloudServer.WaitForExit(10000);
+            syncHost.Close();
+            syncInfoHost.Close();
+        }
+
+        public static TpAuthentication Authentication(string logonName)
+        {
+            return new TpAuthentication(CultureInfo.CurrentUICulture, TpProducts.ApplicationKey, logonName, string.Empty);
+        }
+
+        public static TpSyncInfoServiceClient SyncInfoClient()
+        {
+            return new TpSyncInfoServiceClient(Binding(), new EndpointAddress(Address("SyncInfoServicePort")));
+        }
+
+        public static TpSyncServiceClient SyncClient(ITpSyncServiceCallback callback)
+        {
+            return new TpSyncServiceClient(new InstanceContext(callback), Binding(), new EndpointAddress(Address("SyncServicePort")));
+        }
+
+        private static ServiceHost Host(Type service, string portSetting)
+        {
+            var host = new ServiceHost(service);
+            Type contract = service.GetInterfaces().First(i => i.IsDefined(typeof(ServiceContractAttribute), false));
+            host.AddServiceEndpoint(contract, Binding(), Address(portSetting));
+            host.Open();
+            return host;
+        }
+
+        private static Uri Address(string portSetting)
+        {
+            return new Uri("net.tcp://127.0.0.1:" + int.Parse(ConfigurationManager.AppSettings[portSetting]) + "/TellaLin/sync");
+        }
+
+        private static NetTcpBinding Binding()
+        {
+            return new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue };
+        }
+    }
+}

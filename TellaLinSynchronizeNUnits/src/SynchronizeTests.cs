@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using NUnit.Framework;
+using TellaLin.Business;
+using TellaLin.Core.Services.AuthenticationService.Dto;
+using TellaLin.Dao.Projects;
+using TellaLin.Synchronize.Mappings;
+using TellaLin.Synchronize.TpCloudSyncService;
+using TellaLin.Synchronize.TpSyncService;
+using CloudSyncClient = TellaLin.Synchronize.TpCloudSyncService.TpSyncServiceClient;
+using LocalProjectDto = TellaLin.Core.Services.ProjectService.Dto.ProjectDto;
+using LocalTaskDto = TellaLin.Core.Services.ProjectService.Dto.TaskDto;
+using LocalTimeEntryDto = TellaLin.Core.Services.TimeEntryService.Dto.TimeEntryDto;
+
+namespace TellaLin.Synchronize.NUnits
+{
+    /// <summary>
+    /// The upload and download jobs as Synchronize's view models join them: the local sync info service finds what to
+    /// send, 001's mappings and cloud client push it to the stand-in, which hands out the access code; the receiver pulls
+    /// it with e-mail address and code, the local sync service applies it, and the ticket is marked as processed.
+    /// </summary>
+    [TestFixture]
+    public class SynchronizeTests
+    {
+        private const string Receiver = "receiver@example.com";
+
+        [Test]
+        public void UploadAndDownloadTimeEntries()
+        {
+            TpAuthentication authentication = Setup.Authentication("sender");
+            var cloud = new CloudSyncClient();
+            var info = Setup.SyncInfoClient();
+
+            LocalTimeEntryDto[] timeEntries;
+            LocalProjectDto[] projects;
+            LocalTaskDto[] commonTasks;
+            Assert.IsNull(info.SearchTimeEntriesForSynchronisation(out timeEntries, out projects, out commonTasks, authentication, DateTime.MinValue));
+            Assert.AreEqual(TestDatabase.Description, timeEntries.Single().Description);
+
+            TpSyncFault fault;
+            SyncTicketDto ticket = cloud.PushTimeEntries(out fault, "en", Receiver, "sender", "TpDesktopClient",
+                timeEntries.Select(te => te.ToTimeEntryDto()).ToList(), projects.Select(p => p.ToProjectDto()).ToList(), commonTasks.Select(t => t.ToTaskDto()).ToList());
+            Assert.IsNull(fault);
+            Assert.Greater(ticket.ExpirationDate, DateTime.Now);
+            Assert.IsNull(info.UpdateLastSyncDate(authentication));
+
+            List<TimeEntryDto> pulledTimeEntries;
+            List<ProjectDto> pulledProjects;
+            List<TaskDto> pulledCommonTasks;
+            Assert.AreEqual(TpSyncFaultReason.UnknownAccessCode,
+                cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, "WRONG1", Receiver).Reason);
+            Assert.IsNull(cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
+
+            authentication.Identity = "receiver";
+            Apply(service => service.ApplyTimeEntries(authentication, pulledTimeEntries.Select(t => t.ToTimeEntrySaveDto()).ToArray(),
+                pulledProjects.Select(p => p.ToProjectDto()).ToArray(), pulledCommonTasks.Select(t => t.ToTaskDto()).ToArray()));
+            Assert.IsNull(cloud.MarkAsProcessed(ticket.AccessCode));
+            Assert.IsNotNull(cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
+
+            Assert.IsNull(info.SearchTimeEntriesForSynchronisation(out timeEntries, out projects, out commonTasks, authentication, DateTime.MinValue));
+            Assert.AreEqual(TestDatabase.Description, timeEntries.Single().Description);
+            info.Close();
+            cloud.Close();
+        }
+
+        [Test]
+        public void UploadAndDownloadProjects()
+        {
+            TpAuthentication authentication = Setup.Authentication("sender");
+            var cloud = new CloudSyncClient();
+            var info = Setup.SyncInfoClient();
+
+            TpFault localFault;
+            LocalProjectDto project = info.SearchProjectsForSynchronisation(out localFault, authentication).Single(p => p.ProjectName == TestDatabase.ProjectName);
+            Assert.IsNull(localFault);
+
+            TpSyncFault fault;
+            SyncTicketDto ticket = cloud.PushProjects(out fault, "en", Receiver, "sender", "TpDesktopClient",
+                new List<ProjectDto> { project.ToProjectDto() }, new List<TaskDto>());
+            Assert.IsNull(fault);
+
+            IProject local = Factory.ProjectService.LoadProject(TestDatabase.Connection, project.Id);
+            local.ProjectName = "Renamed";
+            Factory.ProjectService.SaveProject(TestDatabase.Connection, local);
+
+            List<ProjectDto> pulledProjects;
+            List<TaskDto> pulledCommonTasks;
+            Assert.IsNull(cloud.PullProjects(out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
+            Apply(service => service.ApplyProjects(authentication, pulledProjects.Select(p => p.ToProjectDto()).ToArray(),
+                pulledCommonTasks.Select(t => t.ToTaskDto()).ToArray()));
+            Assert.IsNull(cloud.MarkAsProcessed(ticket.AccessCode));
+
+            Assert.AreEqual(TestDatabase.ProjectName, Factory.ProjectService.LoadProject(TestDatabase.Connection, project.Id).ProjectName);
+            info.Close();
+            cloud.Close();
+        }
+
+        /// <summary>Calls the duplex sync service and waits for its end; the client is aborted (Close of a duplex client hangs under Mono).</summary>
+        private static void Apply(Action<TellaLin.Synchronize.TpSyncService.TpSyncServiceClient> call)
+        {
+            var callback = new Callback();
+            var service = Setup.SyncClient(callback);
+            try
+            {
+                call(service);
+                Assert.IsTrue(callback.Ended.WaitOne(TimeSpan.FromMinutes(1)), "No end of sync");
+            }
+            finally
+            {
+                service.Abort();
+            }
+            Assert.IsNull(callback.Fault, callback.Fault != null ? callback.Fault.Message : null);
+        }
+
+        private class Callback : ITpSyncServiceCallback
+        {
+            public readonly ManualResetEvent Ended = new ManualResetEvent(false);
+            public TpFault Fault;
+
+            public void SyncFailed(TpFault fault) { Fault = fault; Ended.Set(); }
+            public void SyncSucceeded() { Ended.Set(); }
+            public void SyncProgress(int percent) { }
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using TellaLin.Business;
+using TellaLin.Business.Client;
+using TellaLin.Dao;
+using TellaLin.Dao.Core;
+using TellaLin.Dao.Projects;
+using TellaLin.Dao.TimeEntries;
+using TellaLin.Dao.Users;
+using TellaLin.UIDataModel.Settings;
+
+namespace TellaLin.Synchronize.NUnits
+{
+    /// <summary>
+    /// Makes the tests' database anew (TestDb/TellaLin.SynchronizeTest.mdb) as the default connection: the sender (an
+    /// administrator, with the project "Sync" and one time entry on it) and the receiver, both registered for the trial.
+    /// </summary>
+    public static class TestDatabase
+    {
+        public const string ProjectName = "Sync";
+        public const string Description = "Synchronized entry";
+
+        public static ITellaLinConnection Connection { get; private set; }
+
+        public static void Create()
+        {
+            ITellaLinConnection connection = Factory.DatabaseProvider.CreateConnection();
+            connection.DatabaseFile = Path.GetFullPath(Path.Combine("TestDb", "TellaLin.SynchronizeTest.mdb"));
+            connection.TpDatabaseType = TpDatabaseType.Access;
+            File.Delete(connection.DatabaseFile);
+            Factory.DatabaseProvider.CreateDatabase(connection);
+            Factory.DatabaseProvider.PreFillDatabase(connection, ClientFactory.ClientHolidayService.GetDefaultHolidayDefinitions());
+
+            Guid sender = AddUser(connection, "sender", UserRights.Admin);
+            Guid receiver = AddUser(connection, "receiver", UserRights.Edit);
+            Factory.GetTpClientLicensingService(TpProducts.ApplicationKey).RegisterUsers(connection, new[] { sender, receiver });
+
+            IProject project = Factory.ProjectService.CreateProject(connection);
+            project.ProjectName = ProjectName;
+            project = Factory.ProjectService.SaveProject(connection, project);
+
+            ITimeEntry timeEntry = Factory.TimeEntryService.CreateNewTimeEntry(connection, sender, DateTime.Today);
+            timeEntry.ProjectId = project.Id;
+            timeEntry.LogonTime = DateTime.Today.AddHours(8);
+            timeEntry.LogoffTime = DateTime.Today.AddHours(12);
+            timeEntry.Description = Description;
+            TimeEntrySaveResult result;
+            Factory.TimeEntryService.SaveTimeEntry(connection, timeEntry, out result);
+
+            ClientFactory.TpClientGuiProvider.SetDefaultConnection(connection);
+            Connection = connection;
+        }
+
+        private static Guid AddUser(ITellaLinConnection connection, string logonName, UserRights rights)
+        {
+            IUser user = Factory.UserService.CreateUser(connection, logonName);
+            user.Rights = rights;
+            return Factory.UserService.SaveUser(connection, user).Id;
+        }
+    }
+}
