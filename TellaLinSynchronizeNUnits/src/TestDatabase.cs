@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using TellaLin.Business;
 using TellaLin.Business.Client;
@@ -33,7 +34,7 @@ namespace TellaLin.Synchronize.NUnits
 
             Guid sender = AddUser(connection, "sender", UserRights.Admin);
             Guid receiver = AddUser(connection, "receiver", UserRights.Edit);
-            Factory.GetTpClientLicensingService(TpProducts.ApplicationKey).RegisterUsers(connection, new[] { sender, receiver });
+            Factory.GetTpClientLicensingService(TpProducts.ApplicationKey).RegisterUsers(connection, new List<Guid> { sender, receiver });
 
             IProject project = Factory.ProjectService.CreateProject(connection);
             project.ProjectName = ProjectName;
