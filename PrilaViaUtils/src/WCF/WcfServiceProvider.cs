@@ -11,6 +11,11 @@ namespace PrilaVia.Utils.WCF
         private readonly string endpointConfigurationName;
         private readonly string remoteAddress;
 
+        /// <summary>Makes the client from the one endpoint of its contract in the application configuration.</summary>
+        public WcfServiceProvider()
+        {
+        }
+
         public WcfServiceProvider(string endpointConfigurationName, string remoteAddress)
         {
             this.endpointConfigurationName = endpointConfigurationName;
@@ -19,7 +24,9 @@ namespace PrilaVia.Utils.WCF
 
         protected override TClient CreateInstance(IContext context)
         {
-            return (TClient)Activator.CreateInstance(typeof(TClient), endpointConfigurationName, remoteAddress);
+            return endpointConfigurationName == null
+                ? Activator.CreateInstance<TClient>()
+                : (TClient)Activator.CreateInstance(typeof(TClient), endpointConfigurationName, remoteAddress);
         }
     }
 }
