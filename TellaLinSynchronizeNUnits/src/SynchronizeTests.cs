@@ -6,6 +6,7 @@ using NUnit.Framework;
 using TellaLin.Business;
 using TellaLin.Core.Services.AuthenticationService.Dto;
 using TellaLin.Dao.Projects;
+using TellaLin.Synchronize.Core;
 using TellaLin.Synchronize.Mappings;
 using TellaLin.Synchronize.TpCloudSyncService;
 using TellaLin.Synchronize.TpSyncService;
@@ -30,7 +31,6 @@ namespace TellaLin.Synchronize.NUnits
         public void UploadAndDownloadTimeEntries()
         {
             TpAuthentication authentication = Setup.Authentication("sender");
-            var cloud = new CloudSyncClient();
             var info = Setup.SyncInfoClient();
 
             LocalTimeEntryDto[] timeEntries;
@@ -40,8 +40,8 @@ namespace TellaLin.Synchronize.NUnits
             Assert.AreEqual(TestDatabase.Description, timeEntries.Single().Description);
 
             TpSyncFault fault;
-            SyncTicketDto ticket = cloud.PushTimeEntries(out fault, "en", Receiver, "sender", "TpDesktopClient",
-                timeEntries.Select(te => te.ToTimeEntryDto()).ToList(), projects.Select(p => p.ToProjectDto()).ToList(), commonTasks.Select(t => t.ToTaskDto()).ToList());
+            SyncTicketDto ticket = Cloud(cloud => cloud.PushTimeEntries(out fault, "en", Receiver, "sender", "TpDesktopClient",
+                timeEntries.Select(te => te.ToTimeEntryDto()).ToList(), projects.Select(p => p.ToProjectDto()).ToList(), commonTasks.Select(t => t.ToTaskDto()).ToList()));
             Assert.IsNull(fault);
             Assert.Greater(ticket.ExpirationDate, DateTime.Now);
             Assert.IsNull(info.UpdateLastSyncDate(authentication));
@@ -50,26 +50,24 @@ namespace TellaLin.Synchronize.NUnits
             List<ProjectDto> pulledProjects;
             List<TaskDto> pulledCommonTasks;
             Assert.AreEqual(TpSyncFaultReason.UnknownAccessCode,
-                cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, "WRONG1", Receiver).Reason);
-            Assert.IsNull(cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
+                Cloud(cloud => cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, "WRONG1", Receiver)).Reason);
+            Assert.IsNull(Cloud(cloud => cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver)));
 
             authentication.Identity = "receiver";
             Apply(service => service.ApplyTimeEntries(authentication, pulledTimeEntries.Select(t => t.ToTimeEntrySaveDto()).ToArray(),
                 pulledProjects.Select(p => p.ToProjectDto()).ToArray(), pulledCommonTasks.Select(t => t.ToTaskDto()).ToArray()));
-            Assert.IsNull(cloud.MarkAsProcessed(ticket.AccessCode));
-            Assert.IsNotNull(cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
+            Assert.IsNull(Cloud(cloud => cloud.MarkAsProcessed(ticket.AccessCode)));
+            Assert.IsNotNull(Cloud(cloud => cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver)));
 
             Assert.IsNull(info.SearchTimeEntriesForSynchronisation(out timeEntries, out projects, out commonTasks, authentication, DateTime.MinValue));
             Assert.AreEqual(TestDatabase.Description, timeEntries.Single().Description);
             info.Close();
-            cloud.Close();
         }
 
         [Test]
         public void UploadAndDownloadProjects()
         {
             TpAuthentication authentication = Setup.Authentication("sender");
-            var cloud = new CloudSyncClient();
             var info = Setup.SyncInfoClient();
 
             TpFault localFault;
@@ -77,8 +75,8 @@ namespace TellaLin.Synchronize.NUnits
             Assert.IsNull(localFault);
 
             TpSyncFault fault;
-            SyncTicketDto ticket = cloud.PushProjects(out fault, "en", Receiver, "sender", "TpDesktopClient",
-                new List<ProjectDto> { project.ToProjectDto() }, new List<TaskDto>());
+            SyncTicketDto ticket = Cloud(cloud => cloud.PushProjects(out fault, "en", Receiver, "sender", "TpDesktopClient",
+                new List<ProjectDto> { project.ToProjectDto() }, new List<TaskDto>()));
             Assert.IsNull(fault);
 
             IProject local = Factory.ProjectService.LoadProject(TestDatabase.Connection, project.Id);
@@ -87,14 +85,24 @@ namespace TellaLin.Synchronize.NUnits
 
             List<ProjectDto> pulledProjects;
             List<TaskDto> pulledCommonTasks;
-            Assert.IsNull(cloud.PullProjects(out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
+            Assert.IsNull(Cloud(cloud => cloud.PullProjects(out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver)));
             Apply(service => service.ApplyProjects(authentication, pulledProjects.Select(p => p.ToProjectDto()).ToArray(),
                 pulledCommonTasks.Select(t => t.ToTaskDto()).ToArray()));
-            Assert.IsNull(cloud.MarkAsProcessed(ticket.AccessCode));
+            Assert.IsNull(Cloud(cloud => cloud.MarkAsProcessed(ticket.AccessCode)));
 
             Assert.AreEqual(TestDatabase.ProjectName, Factory.ProjectService.LoadProject(TestDatabase.Connection, project.Id).ProjectName);
             info.Close();
-            cloud.Close();
+        }
+
+        /// <summary>
+        /// Calls the cloud sync service through Synchronize's service locator (its client from the configured endpoint);
+        /// the locator logs a failed call, which leaves the default result.
+        /// </summary>
+        private static T Cloud<T>(Func<CloudSyncClient, T> call)
+        {
+            T result = default(T);
+            MelneTixServiceLocator.TpCloudSyncService(service => result = call(service));
+            return result;
         }
 
         /// <summary>Calls the duplex sync service and waits for its end; the client is aborted (Close of a duplex client hangs under Mono).</summary>
