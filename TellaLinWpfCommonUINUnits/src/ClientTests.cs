@@ -12,6 +12,7 @@ using TellaLin.UIDataModel.Settings;
 using TellaLin.Wpf.Common.UI.AuthenticationService;
 using TellaLin.Wpf.Common.UI.CommonTaskService;
 using TellaLin.Wpf.Common.UI.LicensingService;
+using TellaLin.Wpf.Common.UI.Mappings;
 using TellaLin.Wpf.Common.UI.ProjectService;
 using TellaLin.Wpf.Common.UI.TimeEntryLoggingService;
 using TellaLin.Wpf.Common.UI.TimeEntryService;
@@ -78,19 +79,26 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
             Assert.IsTrue(none == null || none.LoggingState == TimeEntryLoggingState.NoActiveEntry);
         }
 
-        /// <summary>EditTimeEntryViewModel's SaveCommand: a past entry is saved; one that ends before it starts is refused.</summary>
+        /// <summary>
+        /// EditTimeEntryViewModel's SaveCommand: a past entry is saved, and changed as one without the right to manage
+        /// entries would; one that ends before it starts is refused.
+        /// </summary>
         [Test]
         public void SavePastTimeEntry() {
             var client = new TimeEntryServiceClient(Setup.Binding, Setup.Address(typeof(Services.TimeEntryService.TimeEntryService)));
             DateTime start = DateTime.Today.AddDays(-1).AddHours(8);
-            var entry = new TimeEntrySaveDto { Id = Guid.NewGuid(), IsNew = true, ProjectId = TestDatabase.ProjectId, LogonTime = start, LogoffTime = start.AddHours(4), Description = "Past" };
+            // the view model sends the TimeEntryDto it edits
+            var entry = new TimeEntryDto { Id = Guid.NewGuid(), IsNew = true, ProjectId = TestDatabase.ProjectId, LogonTime = start, LogoffTime = start.AddHours(4), Description = "Past" };
             TpFault fault;
             TimeEntrySaveResult result = client.ValidateAndSaveTimeEntry(out fault, As("admin"), entry);
             Assert.IsNull(fault);
             Assert.AreEqual(TimeEntrySaveResult.Ok, result);
+            // without the right to manage time entries it saves through TimeEntryDtoMapping
+            entry.Description = "Past, renamed";
+            Assert.AreEqual(TimeEntrySaveResult.Ok, client.ValidateAndSaveRestrictedTimeEntry(out fault, As("admin"), entry.ToRestrictedTimeEntryDto()));
 
-            entry = new TimeEntrySaveDto { Id = Guid.NewGuid(), IsNew = true, ProjectId = TestDatabase.ProjectId, LogonTime = start, LogoffTime = start.AddHours(-1) };
-            result = client.ValidateAndSaveTimeEntry(out fault, As("admin"), entry);
+            var wrong = new TimeEntrySaveDto { Id = Guid.NewGuid(), IsNew = true, ProjectId = TestDatabase.ProjectId, LogonTime = start, LogoffTime = start.AddHours(-1) };
+            result = client.ValidateAndSaveTimeEntry(out fault, As("admin"), wrong);
             client.Close();
             Assert.AreEqual(TimeEntrySaveResult.NotSaved, result);
             StringAssert.EndsWith("StartIsLaterThanEndException", fault.FaultType);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.ServiceModel;
 using NUnit.Framework;
 using TellaLin.Core.Services;
+using TellaLin.Wpf.Common.UI.Mappings;
 using TellaLin.Xtras;
 
 namespace TellaLin.Wpf.Common.UI.NUnits {
@@ -21,12 +22,13 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
             TellaLinHelper.InitializeWpfClient();
             TestDatabase.Create();
             MappingDefinitions.Init();
-            Host(typeof(Core.Services.AuthenticationService.TpAuthenticationService), 8750);
-            Host(typeof(Core.Services.TimeEntryLoggingService.TimeEntryLoggingService), 8751);
-            Host(typeof(Core.Services.TimeEntryService.TimeEntryService), 8752);
-            Host(typeof(Core.Services.ProjectService.ProjectService), 8753);
-            Host(typeof(Core.Services.TaskService.CommonTaskService), 8754);
-            Host(typeof(Core.Services.LicensingService.LicensingService), 8755);
+            TimeEntryDtoMapping.Init(); // as the Watcher's controller does at its start
+            Host(typeof(TellaLin.Core.Services.AuthenticationService.TpAuthenticationService), 8750);
+            Host(typeof(TellaLin.Core.Services.TimeEntryLoggingService.TimeEntryLoggingService), 8751);
+            Host(typeof(TellaLin.Core.Services.TimeEntryService.TimeEntryService), 8752);
+            Host(typeof(TellaLin.Core.Services.ProjectService.ProjectService), 8753);
+            Host(typeof(TellaLin.Core.Services.TaskService.CommonTaskService), 8754);
+            Host(typeof(TellaLin.Core.Services.LicensingService.LicensingService), 8755);
         }
 
         [TearDown]
