@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using TellaLin.Common.Wpf.EventAggregation;
+using TellaLin.Common.Wpf.Events;
 using TellaLin.Common.Wpf.Metro;
 using TellaLin.Synchronize.NavigationEvents;
 

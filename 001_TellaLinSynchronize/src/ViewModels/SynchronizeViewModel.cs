@@ -2,9 +2,10 @@ namespace TellaLin.Synchronize.ViewModels
 {
     using System.Windows;
     using System.Windows.Input;
-    using TellaLin.Common.Wpf.Controller.Kernel;
+    using static TellaLin.Common.Wpf.Controller.Kernel;
     using TellaLin.Common.Wpf.EventAggregation;
     using TellaLin.Common.Wpf.Events;
+    using TellaLin.Common.Wpf.ViewModel;
     using TellaLin.Synchronize.Core;
     using TellaLin.Synchronize.NavigationEvents;
     using TellaLin.Wpf.Extensions.Assistent;
