@@ -62,6 +62,14 @@ namespace TellaLin.Synchronize.NUnits
             return new TpSyncInfoServiceClient(Binding(), new EndpointAddress(Address("SyncInfoServicePort")));
         }
 
+        /// <summary>Synchronize's cloud client, given its binding and address: under Mono a client from the configuration
+        /// can't be made once the WPF assembly is loaded (Mono looks for the contract in every loaded assembly's types).</summary>
+        public static TellaLin.Synchronize.TpCloudSyncService.TpSyncServiceClient CloudSyncClient()
+        {
+            return new TellaLin.Synchronize.TpCloudSyncService.TpSyncServiceClient(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue },
+                new EndpointAddress(ConfigurationManager.AppSettings["CloudSyncServiceAddress"]));
+        }
+
         public static TpSyncServiceClient SyncClient(ITpSyncServiceCallback callback)
         {
             return new TpSyncServiceClient(new InstanceContext(callback), Binding(), new EndpointAddress(Address("SyncServicePort")));

@@ -6,11 +6,9 @@ using NUnit.Framework;
 using TellaLin.Business;
 using TellaLin.Core.Services.AuthenticationService.Dto;
 using TellaLin.Dao.Projects;
-using TellaLin.Synchronize.Core;
 using TellaLin.Synchronize.Mappings;
 using TellaLin.Synchronize.TpCloudSyncService;
 using TellaLin.Synchronize.TpSyncService;
-using CloudSyncClient = TellaLin.Synchronize.TpCloudSyncService.TpSyncServiceClient;
 using LocalProjectDto = TellaLin.Core.Services.ProjectService.Dto.ProjectDto;
 using LocalTaskDto = TellaLin.Core.Services.ProjectService.Dto.TaskDto;
 using LocalTimeEntryDto = TellaLin.Core.Services.TimeEntryService.Dto.TimeEntryDto;
@@ -32,6 +30,7 @@ namespace TellaLin.Synchronize.NUnits
         {
             TpAuthentication authentication = Setup.Authentication("sender");
             var info = Setup.SyncInfoClient();
+            var cloud = Setup.CloudSyncClient();
 
             LocalTimeEntryDto[] timeEntries;
             LocalProjectDto[] projects;
@@ -40,8 +39,8 @@ namespace TellaLin.Synchronize.NUnits
             Assert.AreEqual(TestDatabase.Description, timeEntries.Single().Description);
 
             TpSyncFault fault;
-            SyncTicketDto ticket = Cloud(cloud => cloud.PushTimeEntries(out fault, "en", Receiver, "sender", "TpDesktopClient",
-                timeEntries.Select(te => te.ToTimeEntryDto()).ToList(), projects.Select(p => p.ToProjectDto()).ToList(), commonTasks.Select(t => t.ToTaskDto()).ToList()));
+            SyncTicketDto ticket = cloud.PushTimeEntries(out fault, "en", Receiver, "sender", "TpDesktopClient",
+                timeEntries.Select(te => te.ToTimeEntryDto()).ToList(), projects.Select(p => p.ToProjectDto()).ToList(), commonTasks.Select(t => t.ToTaskDto()).ToList());
             Assert.IsNull(fault);
             Assert.Greater(ticket.ExpirationDate, DateTime.Now);
             Assert.IsNull(info.UpdateLastSyncDate(authentication));
@@ -50,18 +49,19 @@ namespace TellaLin.Synchronize.NUnits
             List<ProjectDto> pulledProjects;
             List<TaskDto> pulledCommonTasks;
             Assert.AreEqual(TpSyncFaultReason.UnknownAccessCode,
-                Cloud(cloud => cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, "WRONG1", Receiver)).Reason);
-            Assert.IsNull(Cloud(cloud => cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver)));
+                cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, "WRONG1", Receiver).Reason);
+            Assert.IsNull(cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
 
             authentication.Identity = "receiver";
             Apply(service => service.ApplyTimeEntries(authentication, pulledTimeEntries.Select(t => t.ToTimeEntrySaveDto()).ToArray(),
                 pulledProjects.Select(p => p.ToProjectDto()).ToArray(), pulledCommonTasks.Select(t => t.ToTaskDto()).ToArray()));
-            Assert.IsNull(Cloud(cloud => cloud.MarkAsProcessed(ticket.AccessCode)));
-            Assert.IsNotNull(Cloud(cloud => cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver)));
+            Assert.IsNull(cloud.MarkAsProcessed(ticket.AccessCode));
+            Assert.IsNotNull(cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
 
             Assert.IsNull(info.SearchTimeEntriesForSynchronisation(out timeEntries, out projects, out commonTasks, authentication, DateTime.MinValue));
             Assert.AreEqual(TestDatabase.Description, timeEntries.Single().Description);
             info.Close();
+            cloud.Close();
         }
 
         [Test]
@@ -69,14 +69,15 @@ namespace TellaLin.Synchronize.NUnits
         {
             TpAuthentication authentication = Setup.Authentication("sender");
             var info = Setup.SyncInfoClient();
+            var cloud = Setup.CloudSyncClient();
 
             TpFault localFault;
             LocalProjectDto project = info.SearchProjectsForSynchronisation(out localFault, authentication).Single(p => p.ProjectName == TestDatabase.ProjectName);
             Assert.IsNull(localFault);
 
             TpSyncFault fault;
-            SyncTicketDto ticket = Cloud(cloud => cloud.PushProjects(out fault, "en", Receiver, "sender", "TpDesktopClient",
-                new List<ProjectDto> { project.ToProjectDto() }, new List<TaskDto>()));
+            SyncTicketDto ticket = cloud.PushProjects(out fault, "en", Receiver, "sender", "TpDesktopClient",
+                new List<ProjectDto> { project.ToProjectDto() }, new List<TaskDto>());
             Assert.IsNull(fault);
 
             IProject local = Factory.ProjectService.LoadProject(TestDatabase.Connection, project.Id);
@@ -85,24 +86,14 @@ namespace TellaLin.Synchronize.NUnits
 
             List<ProjectDto> pulledProjects;
             List<TaskDto> pulledCommonTasks;
-            Assert.IsNull(Cloud(cloud => cloud.PullProjects(out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver)));
+            Assert.IsNull(cloud.PullProjects(out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
             Apply(service => service.ApplyProjects(authentication, pulledProjects.Select(p => p.ToProjectDto()).ToArray(),
                 pulledCommonTasks.Select(t => t.ToTaskDto()).ToArray()));
-            Assert.IsNull(Cloud(cloud => cloud.MarkAsProcessed(ticket.AccessCode)));
+            Assert.IsNull(cloud.MarkAsProcessed(ticket.AccessCode));
 
             Assert.AreEqual(TestDatabase.ProjectName, Factory.ProjectService.LoadProject(TestDatabase.Connection, project.Id).ProjectName);
             info.Close();
-        }
-
-        /// <summary>
-        /// Calls the cloud sync service through Synchronize's service locator (its client from the configured endpoint);
-        /// the locator logs a failed call, which leaves the default result.
-        /// </summary>
-        private static T Cloud<T>(Func<CloudSyncClient, T> call)
-        {
-            T result = default(T);
-            MelneTixServiceLocator.TpCloudSyncService(service => result = call(service));
-            return result;
+            cloud.Close();
         }
 
         /// <summary>Calls the duplex sync service and waits for its end; the client is aborted (Close of a duplex client hangs under Mono).</summary>
