@@ -20,7 +20,7 @@ using System.Windows.Input;
 using PrilaVia.Utils;
 using TellaLin.Business.Client;
 using TellaLin.Common.Wpf.Commands;
-using TellaLin.Common.Wpf.Controller.Kernel;
+using static TellaLin.Common.Wpf.Controller.Kernel;
 using TellaLin.Common.Wpf.Controls.CheckedList;
 using TellaLin.Common.Wpf.EventAggregation;
 using TellaLin.Common.Wpf.Events;
@@ -373,7 +373,7 @@ namespace TellaLin.Studio.ViewModels
                         fault = null;
                     }
 
-                    if (EvaluateFault(valid, fault, new DynamicCommand(sender => EvaluatePasswordProtection())))
+                    if (EvaluateFault(valid, fault, new DynamicCommand(sender => EvaluatePasswordProtection()), Authentication))
                     {
                         if (isOnlyLicenseLastWarning)
                         {

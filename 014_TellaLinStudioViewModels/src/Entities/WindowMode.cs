@@ -1,0 +1,11 @@
+namespace TellaLin.Studio.Entities
+{
+    /// <summary>
+    /// How the Studio window is shown while recording (IRegTpStudioSettings.TpStudioWindowFullScreen).
+    /// </summary>
+    public enum WindowMode
+    {
+        Sizeable,
+        FullScreen
+    }
+}

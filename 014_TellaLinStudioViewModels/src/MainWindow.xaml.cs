@@ -1,0 +1,32 @@
+using System;
+using System.Windows;
+using TellaLin.Common.Wpf.EventAggregation;
+using TellaLin.Studio.NavigationEvents;
+using static TellaLin.Common.Wpf.Controller.Kernel;
+
+namespace TellaLin.Studio
+{
+    /// <summary>
+    /// The one window: its frame shows the start view first, and the controller navigates it on from there. Recording
+    /// in the full-screen window mode fills the screen.
+    /// </summary>
+    public partial class MainWindow : Window, IHandleMessage<NavigateToTellaLinStudioView>
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+            Controller.SetRootFrame(ContentFrame);
+            EventAggregator.Subscribe(this);
+            ContentFrame.Navigate(new Uri("Views/StartView.xaml", UriKind.Relative));
+        }
+
+        public void Handle(NavigateToTellaLinStudioView message)
+        {
+            if (message.StudioSettings.TpStudioWindowFullScreen)
+            {
+                WindowStyle = WindowStyle.None;
+                WindowState = WindowState.Maximized;
+            }
+        }
+    }
+}
