@@ -1,10 +1,12 @@
 using NUnit.Framework;
 using TellaLin.Studio.Core;
+using TellaLin.Xtras;
 
 namespace TellaLin.Studio.NUnits
 {
     /// <summary>
-    /// As the Studio's App starts: the Core.Services hosted by TpStudioServiceHoster, on a fresh test database.
+    /// As the Studio's App starts: the client initialised (logging, locale), the Core.Services hosted by
+    /// TpStudioServiceHoster, here on a fresh test database.
     /// </summary>
     [SetUpFixture]
     public class Setup
@@ -12,6 +14,7 @@ namespace TellaLin.Studio.NUnits
         [SetUp]
         public void SetupTestCases()
         {
+            TellaLinHelper.InitializeWpfClient();
             TestDatabase.Create();
             TpStudioServiceHoster.Start();
         }

@@ -4,13 +4,12 @@ using NUnit.Framework;
 using TellaLin.Business.Client;
 using TellaLin.Core.Services.AuthenticationService.Dto;
 using TellaLin.Studio.Core;
-using TellaLin.Wpf.Common.UI.AuthenticationService;
 
 namespace TellaLin.Studio.NUnits
 {
     /// <summary>
     /// StartViewModel's setup and start: the settings the start saves are those the setup loads, and the setup's
-    /// call for the entitled profiles with the terminal's own authentication.
+    /// call for the entitled profiles with the terminal's own authentication, through TpStudioServiceLocator.
     /// </summary>
     [TestFixture]
     public class StartViewModelTest
@@ -31,12 +30,13 @@ namespace TellaLin.Studio.NUnits
             Assert.IsTrue(loaded.TpStudioWindowFullScreen);
             Assert.AreEqual("Workshop", loaded.TitleText);
 
-            var authentication = TpStudioServiceLocator.CreateNewAuthentication;
             TpFault fault = null;
             UserProfileDto[] profiles = null;
-            ServiceCall.Await<TpAuthenticationServiceClient>(TpStudioServiceLocator.TpAuthenticationService,
-                (service, done) => service.BeginGetEntitledUserProfiles(authentication, done, null),
-                (service, async) => profiles = service.EndGetEntitledUserProfiles(out fault, async));
+            TpStudioServiceLocator.TpAuthenticationService(service =>
+            {
+                profiles = service.GetEntitledUserProfiles(out fault, TpStudioServiceLocator.CreateNewAuthentication);
+                service.Close();
+            });
 
             Assert.IsNull(fault);
             CollectionAssert.IsSubsetOf(new[] { "worker", "protected" }, profiles.Select(profile => profile.LogonName).ToArray());

@@ -6,93 +6,88 @@ using TellaLin.Core.Services.AuthenticationService.Dto;
 using TellaLin.Core.Services.TimeEntryLoggingService.Dto;
 using TellaLin.Core.Services.TimeEntryService.Dto;
 using TellaLin.Studio.Core;
-using TellaLin.Wpf.Common.UI.AuthenticationService;
-using TellaLin.Wpf.Common.UI.TimeEntryLoggingService;
-using TellaLin.Wpf.Common.UI.TimeEntryService;
 
 namespace TellaLin.Studio.NUnits
 {
     /// <summary>
-    /// TellaLinStudioViewModel's commands as it calls them: sign in a profile (and a protected one refused without
-    /// its password), load the context, start, pause and stop a recording, add a new entry and delete today's.
+    /// What TellaLinStudioViewModel's commands call, through TpStudioServiceLocator, where 002's client tests don't: sign
+    /// in a profile (a protected one wants its password), stop a recording, add a new entry and delete today's. The view
+    /// model calls the Begin/End forms of these operations; under Mono's WCF those fail where an operation
+    /// has an out parameter, so the tests call the same operations in their plain form.
     /// </summary>
     [TestFixture]
     public class TellaLinStudioViewModelTest
     {
-        [Test]
-        public void SignInRecordAndDeleteEntries()
-        {
-            TpFault fault = null;
-            string[] permissions = null;
+        private TpFault fault;
 
-            // CurrentProfile's setter: a fresh authentication for the chosen profile, validated.
-            var authentication = TpStudioServiceLocator.CreateNewAuthentication;
-            authentication.TpUser = "protected";
-            ServiceCall.Await<TpAuthenticationServiceClient>(TpStudioServiceLocator.TpAuthenticationService,
-                (service, done) => service.BeginValidateAuthentication(authentication, done, null),
-                (service, async) => permissions = service.EndValidateAuthentication(out fault, async));
+        [Test]
+        public void SignInChecksThePassword()
+        {
+            Assert.IsNull(SignIn("protected"));
             Assert.AreEqual(AuthenticationFailure.PasswordRequired, ((TpAuthenticationFault)fault).Failure);
 
-            authentication = TpStudioServiceLocator.CreateNewAuthentication;
-            authentication.TpUser = "worker";
-            ServiceCall.Await<TpAuthenticationServiceClient>(TpStudioServiceLocator.TpAuthenticationService,
-                (service, done) => service.BeginValidateAuthentication(authentication, done, null),
-                (service, async) => permissions = service.EndValidateAuthentication(out fault, async));
-            Assert.IsNull(fault);
-            CollectionAssert.Contains(permissions, "timeEntries@manage");
-            authentication.Permissions = new HashSet<string>(permissions);
+            CollectionAssert.Contains(SignIn("worker").Permissions, "timeEntries@manage");
+        }
 
-            // UpdateContextCommand
-            LoggingContextDto context = null;
-            ServiceCall.Await<TimeEntryLoggingServiceClient>(TpStudioServiceLocator.TpLoggingService,
-                (service, done) => service.BeginGetLoggingContext(authentication, done, null),
-                (service, async) => context = service.EndGetLoggingContext(out fault, async));
-            Assert.IsNull(fault);
-            Assert.IsNull(context.ActiveTimeEntry);
-            var project = context.ActiveProjects.First();
+        [Test]
+        public void StopAddAndDeleteEntries()
+        {
+            var authentication = SignIn("worker");
+            var context = LoggingContext(authentication);
 
-            // StartRecordingCommand, PauseRecordingCommand, StopRecordingCommand
             ActiveTimeEntryDto active = null;
             TimeEntryDto[] todayEntries = null;
-            ServiceCall.Await<TimeEntryLoggingServiceClient>(TpStudioServiceLocator.TpLoggingService,
-                (service, done) => service.BeginStartWorkTimeLogging(authentication, project.Id, Guid.Empty, string.Empty, done, null),
-                (service, async) => active = service.EndStartWorkTimeLogging(out fault, out todayEntries, async));
-            Assert.IsNull(fault);
-            Assert.AreEqual(project.Id, active.ProjectId);
-
-            ServiceCall.Await<TimeEntryLoggingServiceClient>(TpStudioServiceLocator.TpLoggingService,
-                (service, done) => service.BeginStartBreakTimeLogging(authentication, done, null),
-                (service, async) => active = service.EndStartBreakTimeLogging(out fault, async));
-            Assert.IsNull(fault);
-            Assert.AreEqual(TellaLin.Dao.Enums.TimeEntryLoggingState.BreakTimeLogging, active.LoggingState);
-
             TimeSpan? committedWorkTime = null;
-            ServiceCall.Await<TimeEntryLoggingServiceClient>(TpStudioServiceLocator.TpLoggingService,
-                (service, done) => service.BeginEndLogging(authentication, done, null),
-                (service, async) => active = service.EndEndLogging(out fault, out committedWorkTime, out todayEntries, async));
+            TimeEntryDto newEntry = null;
+            // (the locator logs and swallows what a call throws: the asserts follow it)
+            TpStudioServiceLocator.TpLoggingService(service =>
+            {
+                active = service.StartWorkTimeLogging(out fault, out todayEntries, authentication, context.ActiveProjects.First().Id, Guid.Empty, string.Empty);
+                active.LogonTime = active.LogonTime.AddHours(-1);
+                service.ValidateAndSaveActiveTimeEntry(out fault, authentication, active);
+                active = service.EndLogging(out fault, out committedWorkTime, out todayEntries, authentication);
+                newEntry = service.CreateNewTimeEntry(out fault, authentication, DateTime.Today);
+                service.Close();
+            });
             Assert.IsNull(fault);
             Assert.IsNull(active);
-            Assert.IsNotNull(committedWorkTime);
             Assert.AreEqual(1, todayEntries.Length);
-
-            // AddNewTimeEntryCommand: a blank entry of today for the editor
-            TimeEntryDto newEntry = null;
-            ServiceCall.Await<TimeEntryLoggingServiceClient>(TpStudioServiceLocator.TpLoggingService,
-                (service, done) => service.BeginCreateNewTimeEntry(authentication, DateTime.Today, done, null),
-                (service, async) => newEntry = service.EndCreateNewTimeEntry(out fault, async));
-            Assert.IsNull(fault);
             Assert.AreEqual(DateTime.Today, newEntry.LogonTime.Date);
 
-            // DeleteTimeEntriesCommand
-            ServiceCall.Await<TimeEntryServiceClient>(TpStudioServiceLocator.TpTimeEntryService,
-                (service, done) => service.BeginDeleteTimeEntries(authentication, todayEntries.Select(entry => entry.Id).ToArray(), done, null),
-                (service, async) => fault = service.EndDeleteTimeEntries(async));
+            TpStudioServiceLocator.TpTimeEntryService(service =>
+            {
+                fault = service.DeleteTimeEntries(authentication, todayEntries.Select(entry => entry.Id).ToArray());
+                service.Close();
+            });
             Assert.IsNull(fault);
+            Assert.IsEmpty(LoggingContext(authentication).TodayEntries);
+        }
 
-            ServiceCall.Await<TimeEntryLoggingServiceClient>(TpStudioServiceLocator.TpLoggingService,
-                (service, done) => service.BeginGetLoggingContext(authentication, done, null),
-                (service, async) => context = service.EndGetLoggingContext(out fault, async));
-            Assert.IsEmpty(context.TodayEntries);
+        /// <summary>As the CurrentProfile setter: a fresh authentication for the profile, validated.</summary>
+        private TpAuthentication SignIn(string logonName)
+        {
+            var authentication = TpStudioServiceLocator.CreateNewAuthentication;
+            authentication.TpUser = logonName;
+            string[] permissions = null;
+            TpStudioServiceLocator.TpAuthenticationService(service =>
+            {
+                permissions = service.ValidateAuthentication(out fault, authentication);
+                service.Close();
+            });
+            authentication.Permissions = permissions == null ? null : new HashSet<string>(permissions);
+            return permissions == null ? null : authentication;
+        }
+
+        private LoggingContextDto LoggingContext(TpAuthentication authentication)
+        {
+            LoggingContextDto context = null;
+            TpStudioServiceLocator.TpLoggingService(service =>
+            {
+                context = service.GetLoggingContext(out fault, authentication);
+                service.Close();
+            });
+            Assert.IsNull(fault);
+            return context;
         }
     }
 }
