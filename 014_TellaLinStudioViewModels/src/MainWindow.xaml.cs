@@ -1,8 +1,8 @@
 using System;
 using System.Windows;
+using TellaLin.Common.Wpf.Controller;
 using TellaLin.Common.Wpf.EventAggregation;
 using TellaLin.Studio.NavigationEvents;
-using static TellaLin.Common.Wpf.Controller.Kernel;
 
 namespace TellaLin.Studio
 {
@@ -15,8 +15,8 @@ namespace TellaLin.Studio
         public MainWindow()
         {
             InitializeComponent();
-            Controller.SetRootFrame(ContentFrame);
-            EventAggregator.Subscribe(this);
+            Kernel.Controller.SetRootFrame(ContentFrame);
+            Kernel.EventAggregator.Subscribe(this);
             ContentFrame.Navigate(new Uri("Views/StartView.xaml", UriKind.Relative));
         }
 

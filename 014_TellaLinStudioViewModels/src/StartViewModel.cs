@@ -57,9 +57,9 @@ namespace TellaLin.Studio.ViewModels
             EnabledProfiles = new ObservableCollection<UserProfileDto>();
             AvailableUserProfiles = new ObservableCollection<UserProfileDto>();
 
-            SetupCommand = RegisterCommand<object, ExecutedRoutedEventArgs>(ExecuteSetupCommand, CanExecuteSetupCommand, true);
-            EnableAllUserProfilesCommand = RegisterCommand<object, ExecutedRoutedEventArgs>(ExecuteEnableAllUserProfilesCommand, CanExecuteEnableAllUserProfilesCommand, true);
-            StartStudioCommand = RegisterCommand<object, ExecutedRoutedEventArgs>(ExecuteStartStudioCommand, CanExecuteStartStudioCommand, true);
+            SetupCommand = RegisterCommand(ExecuteSetupCommand, CanExecuteSetupCommand, true);
+            EnableAllUserProfilesCommand = RegisterCommand(ExecuteEnableAllUserProfilesCommand, CanExecuteEnableAllUserProfilesCommand, true);
+            StartStudioCommand = RegisterCommand(ExecuteStartStudioCommand, CanExecuteStartStudioCommand, true);
 
             // Links StartStudioCommand to IsInitialized, since its CanExecute reads that flag.
             AddDependentNotification(() => IsInitialized, StartStudioCommand);

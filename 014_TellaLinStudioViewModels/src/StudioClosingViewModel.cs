@@ -15,8 +15,8 @@ namespace TellaLin.Studio.ViewModels
     {
         public StudioClosingViewModel()
         {
-            OkCommand = RegisterCommand<object, ExecutedRoutedEventArgs>(ExecuteOkCommand, CanExecuteOkCommand, true);
-            CancelCommand = RegisterCommand<object, ExecutedRoutedEventArgs>(ExecuteCancelCommand, CanExecuteCancelCommand, true);
+            OkCommand = RegisterCommand(ExecuteOkCommand, CanExecuteOkCommand, true);
+            CancelCommand = RegisterCommand(ExecuteCancelCommand, CanExecuteCancelCommand, true);
 
             // Links OkCommand to Password, since its CanExecute needs a non-empty entry.
             AddDependentNotification(() => Password, OkCommand);

@@ -42,6 +42,7 @@ using TellaLin.Wpf.Common.UI.TimeEntryLoggingService;
 using TellaLin.Wpf.Common.UI.TimeEntryService;
 using TellaLin.Wpf.Extensions.Converter;
 using Timer = System.Timers.Timer;
+using TimeEntryLoggingState = TellaLin.Dao.Enums.TimeEntryLoggingState;
 
 namespace TellaLin.Studio.ViewModels
 {
