@@ -1,5 +1,5 @@
 using System.Windows;
-using TellaLin.Business.Client.ClientFactory;
+using static TellaLin.Business.Client.ClientFactory;
 using TellaLin.Common.Wpf.Controller;
 using TellaLin.Common.Wpf.EventAggregation;
 using TellaLin.Core.Services;

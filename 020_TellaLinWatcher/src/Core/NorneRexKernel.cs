@@ -1,6 +1,6 @@
 using System;
 using System.Configuration;
-using TellaLin.Business.Client.ClientFactory;
+using static TellaLin.Business.Client.ClientFactory;
 using TellaLin.Wpf.Common.UI.AuthenticationService;
 using TellaLin.Common.Wpf.Controller;
 using TellaLin.Common.Wpf.EventAggregation;

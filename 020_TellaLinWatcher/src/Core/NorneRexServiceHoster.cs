@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.ServiceModel;
 using System.Threading;
-using TellaLin.Business.Client.ClientFactory;
+using static TellaLin.Business.Client.ClientFactory;
 using TellaLin.Core.Services;
 using TellaLin.Core.Services.AuthenticationService;
 using TellaLin.Core.Services.LicensingService;

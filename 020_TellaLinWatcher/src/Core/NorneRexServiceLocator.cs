@@ -3,7 +3,7 @@ using System.ServiceModel;
 using PrilaVia.Utils;
 using PrilaVia.Utils.WCF;
 using Ninject;
-using TellaLin.Business.Client.ClientFactory;
+using static TellaLin.Business.Client.ClientFactory;
 using TellaLin.Core.Services.AuthenticationService.Dto;
 using TellaLin.UIDataModel.Settings;
 using TellaLin.Wpf.Common.UI.AuthenticationService;

@@ -4,6 +4,7 @@ namespace TellaLin.Watcher.ViewModels
 
     using System.Collections.Generic;
     using System.Linq;
+    using System.Windows.Navigation;
 
     using TellaLin.Business.Client;
     using TellaLin.Common.Wpf.EventAggregation;

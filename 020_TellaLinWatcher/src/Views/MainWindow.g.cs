@@ -14,7 +14,7 @@ namespace TellaLin.Watcher.Views {
     using System.Windows.Media.TextFormatting;
     using PrilaVia.Utils;
     using TellaLin.Business.Client;
-    using TellaLin.Common.Wpf.Controller.Kernel;
+    using static TellaLin.Common.Wpf.Controller.Kernel;
     using TellaLin.Common.Wpf.Docking.TaskBar;
     using TellaLin.Common.Wpf.EventAggregation;
     using TellaLin.Common.Wpf.Frames;

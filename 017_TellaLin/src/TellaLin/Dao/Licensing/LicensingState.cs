@@ -26,7 +26,7 @@ namespace TellaLin.Dao.Licensing
 		LICENSE_ALLREADY_REGISTERED_NOT_MAXIMUM = UnlicensedUser,
 		// Names used by the WPF programs' licence faults (TpLicenseFault)
 		OK = LicenseFound,
-		LicenseMatch = LicenseFound,
+		LicenseMatch = 8,
 		TrialDayLimitExceeded = TestLicenseExpired,
 		NoUserAvailable = UnlicensedUser,
 		LicenseNotValid = 7
