@@ -846,6 +846,8 @@ namespace TellaLin.Watcher.ViewModels
             {
                 reminder = new RemainderThread(TimeSpan.FromMinutes(Settings.RemaindUserAfterMinutes),
                     () => Dispatch(() => EventAggregator.PublishMessage(new ShowMainWindowEvent())), null);
+                // the thread must not keep the program alive once its window is closed
+                reminder.ThreadHandle.IsBackground = true;
             }
         }
 
