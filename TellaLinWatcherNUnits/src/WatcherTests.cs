@@ -87,7 +87,11 @@ namespace TellaLin.Watcher.NUnits
                 active.LogonTime = active.LogonTime.AddHours(-1);
                 active = service.ValidateAndSaveActiveTimeEntry(out fault, Authentication, active);
                 active = service.StartBreakTimeLogging(out fault, Authentication);
-                Assert.AreEqual(TimeEntryLoggingState.BreakTimeLogging, active.LoggingState);
+            });
+            Assert.AreEqual(TimeEntryLoggingState.BreakTimeLogging, active.LoggingState);
+
+            NorneRexServiceLocator.TpLoggingService(service =>
+            {
                 active = service.EndLogging(out fault, out committed, out today, Authentication);
                 created = service.CreateNewTimeEntry(out fault, Authentication, DateTime.Today);
             });
