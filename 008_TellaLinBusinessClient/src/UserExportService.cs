@@ -44,7 +44,7 @@ namespace TellaLin.Business.Client
                         break;
 
                     case UserColumn.Rights:
-                        outputData.Add(Reader.GetRegisteredString(this, user.Rights));
+                        outputData.Add(Reader.GetRegisteredString(this, user.Rights.ToString("D")));
                         break;
 
                     case UserColumn.SelfEmployed:

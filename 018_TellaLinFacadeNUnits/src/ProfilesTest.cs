@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.Security.Principal;
 using System.Threading;
@@ -223,6 +224,28 @@ namespace TellaLin.Facade.NUnits
             Select(content, "viewNode", user);
             content.OnRemoveLicense(null, EventArgs.Empty);
             Assert.AreEqual("", Get<ListView>(content, "userView").Items[user.Id.ToString()].SubItems[5].Text);
+        }
+
+        /// <summary>Edit → Copy gives the role of each level in English and German, whichever of its names the runtime prints.</summary>
+        [Test]
+        public void CopyGivesTheRoleOfEachLevel()
+        {
+            CultureInfo before = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                foreach (string[] texts in new[] { new[] { "en-GB", "No rights", "View", "Edit", "Full access", "Administrator" },
+                                                   new[] { "de-DE", "Keine Rechte", "Ansehen", "Bearbeiten", "Vollzugriff", "Administrator" } })
+                {
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(texts[0]);
+                    UserExportService export = new UserExportService();
+                    foreach (UserRights rights in new[] { UserRights.None, UserRights.View, UserRights.Edit, UserRights.Full, UserRights.Admin })
+                        Assert.AreEqual(texts[(int)rights + 2], export.ExportToLine(new List<UserColumn> { UserColumn.Rights }, new UserStub { Rights = rights }, ViewingSystem.Gregorian)[0]);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = before;
+            }
         }
 
         [Test]
