@@ -4,7 +4,9 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading;
 using System.Windows;
+using System.Windows.Threading;
 
 namespace TellaLin.Common.Wpf.Controls.CheckedList
 {
@@ -15,6 +17,8 @@ namespace TellaLin.Common.Wpf.Controls.CheckedList
     public class CheckableList<TItem, TEntity> : ObservableCollection<TItem>
         where TItem : CheckableListItem<TEntity>
     {
+        private readonly Dispatcher dispatcher = Dispatcher.FromThread(Thread.CurrentThread);
+
         public CheckableList()
         {
             CheckVisibility = Visibility.Collapsed;
@@ -34,9 +38,14 @@ namespace TellaLin.Common.Wpf.Controls.CheckedList
 
         public Visibility CheckVisibility { get; private set; }
 
-        /// <summary>Tells the views that the whole list changed (items changed in place).</summary>
+        /// <summary>Tells the views that the whole list changed (items changed in place), on the thread that made the list.</summary>
         public void NotifyCollectionChanged()
         {
+            if (dispatcher != null && !dispatcher.CheckAccess())
+            {
+                dispatcher.BeginInvoke(new Action(NotifyCollectionChanged));
+                return;
+            }
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
