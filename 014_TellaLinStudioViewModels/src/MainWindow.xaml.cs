@@ -17,6 +17,8 @@ namespace TellaLin.Studio
             InitializeComponent();
             Kernel.Controller.SetRootFrame(ContentFrame);
             Kernel.EventAggregator.Subscribe(this);
+            // once the recording page is shown, the start view (and its closing password) leaves the back history
+            ContentFrame.Navigated += (sender, e) => { if (e.ExtraData is NavigateToTellaLinStudioView) ContentFrame.RemoveBackEntry(); };
             ContentFrame.Navigate(new Uri("Views/StartView.xaml", UriKind.Relative));
         }
 
