@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using NUnit.Framework;
@@ -14,20 +15,24 @@ using TellaLin.UIDataModel.Settings;
 namespace TellaLin.Synchronize.NUnits
 {
     /// <summary>
-    /// Makes the test database, hosts the local sync services on net.tcp 127.0.0.1 (the ports of the settings; Synchronize's
-    /// hoster uses named pipes, which Mono lacks), starts the cloud stand-in TpCloudSyncServer.exe and sets up the mappings
-    /// as MelneTixKernel does.
+    /// Makes the test database, hosts the local sync and authentication services on net.tcp 127.0.0.1 (the ports of the
+    /// settings; Synchronize's hoster uses named pipes, which Mono lacks), starts the cloud stand-in TpCloudSyncServer.exe and
+    /// sets up the mappings as MelneTixKernel does.
     /// </summary>
     [SetUpFixture]
     public class Setup
     {
         private static ServiceHost syncHost;
         private static ServiceHost syncInfoHost;
+        private static ServiceHost authenticationHost;
         private static Process cloudServer;
 
         [SetUp]
         public void SetupTestCases()
         {
+            // the localized texts of the faults, as TellaLinHelper.InitializeWpfClient sets them at Synchronize's start (which
+            // also makes a Windows Forms dialog whose synchronization context stalls the cloud client's HTTP calls under Mono)
+            PrilaVia.Windows.Localization.BaseDirectoryReader = Path.Combine(Directory.GetCurrentDirectory(), "locale");
             TestDatabase.Create();
             TellaLin.Core.Services.MappingDefinitions.Init();
             TimeEntryDtoMapping.Init();
@@ -35,6 +40,7 @@ namespace TellaLin.Synchronize.NUnits
             ProjectDtoMapping.Init();
             syncHost = Host(typeof(TellaLin.Core.Services.SyncService.TpSyncService), "SyncServicePort");
             syncInfoHost = Host(typeof(TellaLin.Core.Services.SyncService.TpSyncInfoService), "SyncInfoServicePort");
+            authenticationHost = Host(typeof(TellaLin.Core.Services.AuthenticationService.TpAuthenticationService), "AuthenticationServicePort");
 
             cloudServer = Process.Start(new ProcessStartInfo("mono", "TpCloudSyncServer.exe")
             {
@@ -50,6 +56,7 @@ namespace TellaLin.Synchronize.NUnits
             cloudServer.WaitForExit(10000);
             syncHost.Close();
             syncInfoHost.Close();
+            authenticationHost.Close();
         }
 
         public static TpAuthentication Authentication(string logonName)
@@ -60,6 +67,11 @@ namespace TellaLin.Synchronize.NUnits
         public static TpSyncInfoServiceClient SyncInfoClient()
         {
             return new TpSyncInfoServiceClient(Binding(), new EndpointAddress(Address("SyncInfoServicePort")));
+        }
+
+        public static TellaLin.Wpf.Common.UI.AuthenticationService.TpAuthenticationServiceClient AuthenticationClient()
+        {
+            return new TellaLin.Wpf.Common.UI.AuthenticationService.TpAuthenticationServiceClient(Binding(), new EndpointAddress(Address("AuthenticationServicePort")));
         }
 
         /// <summary>Synchronize's cloud client, given its binding and address: under Mono a client from the configuration

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using AraCrypt;
 using NUnit.Framework;
 using TellaLin.Business;
 using TellaLin.Core.Services.AuthenticationService.Dto;
@@ -94,6 +95,22 @@ namespace TellaLin.Synchronize.NUnits
             Assert.AreEqual(TestDatabase.ProjectName, Factory.ProjectService.LoadProject(TestDatabase.Connection, project.Id).ProjectName);
             info.Close();
             cloud.Close();
+        }
+
+        /// <summary>StartPageViewModel's logon of a protected profile: PasswordRequired shows the password box, the password logs on.</summary>
+        [Test]
+        public void LogOnWithPassword()
+        {
+            var service = Setup.AuthenticationClient();
+            TpAuthentication authentication = Setup.Authentication("guarded");
+            TpFault fault;
+            service.ValidateAuthentication(out fault, authentication);
+            Assert.AreEqual(AuthenticationFailure.PasswordRequired, ((TpAuthenticationFault)fault).Failure);
+
+            authentication.TpHashedPwd = Md5Crypt.ComputeHash(TestDatabase.Password);
+            CollectionAssert.Contains(service.ValidateAuthentication(out fault, authentication), "sync@access");
+            Assert.IsNull(fault);
+            service.Close();
         }
 
         /// <summary>Calls the duplex sync service and waits for its end; the client is aborted (Close of a duplex client hangs under Mono).</summary>

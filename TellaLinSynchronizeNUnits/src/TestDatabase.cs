@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using AraCrypt;
 using TellaLin.Business;
 using TellaLin.Business.Client;
 using TellaLin.Dao;
@@ -14,12 +15,14 @@ namespace TellaLin.Synchronize.NUnits
 {
     /// <summary>
     /// Makes the tests' database anew (TestDb/TellaLin.SynchronizeTest.mdb) as the default connection: the sender (an
-    /// administrator, with the project "Sync" and one time entry on it) and the receiver, both registered for the trial.
+    /// administrator, with the project "Sync" and one time entry on it), the receiver and the password-protected "guarded",
+    /// all registered for the trial.
     /// </summary>
     public static class TestDatabase
     {
         public const string ProjectName = "Sync";
         public const string Description = "Synchronized entry";
+        public const string Password = "secret";
 
         public static ITellaLinConnection Connection { get; private set; }
 
@@ -34,7 +37,8 @@ namespace TellaLin.Synchronize.NUnits
 
             Guid sender = AddUser(connection, "sender", UserRights.Admin);
             Guid receiver = AddUser(connection, "receiver", UserRights.Edit);
-            Factory.GetTpClientLicensingService(TpProducts.ApplicationKey).RegisterUsers(connection, new List<Guid> { sender, receiver });
+            Guid guarded = AddUser(connection, "guarded", UserRights.Edit, Md5Crypt.ComputeHash(Password));
+            Factory.GetTpClientLicensingService(TpProducts.ApplicationKey).RegisterUsers(connection, new List<Guid> { sender, receiver, guarded });
 
             IProject project = Factory.ProjectService.CreateProject(connection);
             project.ProjectName = ProjectName;
@@ -52,10 +56,11 @@ namespace TellaLin.Synchronize.NUnits
             Connection = connection;
         }
 
-        private static Guid AddUser(ITellaLinConnection connection, string logonName, UserRights rights)
+        private static Guid AddUser(ITellaLinConnection connection, string logonName, UserRights rights, string passwordHash = null)
         {
             IUser user = Factory.UserService.CreateUser(connection, logonName);
             user.Rights = rights;
+            user.Md5PassHash = passwordHash;
             return Factory.UserService.SaveUser(connection, user).Id;
         }
     }
