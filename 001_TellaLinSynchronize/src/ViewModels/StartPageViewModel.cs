@@ -42,7 +42,7 @@ namespace TellaLin.Synchronize.ViewModels
 
                      SecuredWebCall(service, () => permissions = service.EndValidateAuthentication(out fault, async));
 
-                     var passwordNeeded = fault is TpAuthenticationFault && ((TpAuthenticationFault)fault).Failure == AuthenticationFailure.FireWallPasswordNeeded;
+                     var passwordNeeded = fault is TpAuthenticationFault && ((TpAuthenticationFault)fault).Failure == AuthenticationFailure.PasswordRequired;
 
                      if (passwordNeeded)
                          fault = null;

@@ -16,7 +16,6 @@ namespace TellaLin.Core.Services.AuthenticationService.Dto
         [EnumMember] PasswordRequired,
         [EnumMember] OldDatabaseVersion,
         [EnumMember] LibraryVersionConflict,
-        [EnumMember] FireWallPasswordNeeded,
         [EnumMember] LicenseLastWarning
     }
 }
