@@ -52,8 +52,10 @@ namespace TellaLin.Synchronize.NUnits
             Assert.AreEqual(TpSyncFaultReason.UnknownAccessCode,
                 cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, "WRONG1", Receiver).Reason);
             Assert.IsNull(cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
+            // ValidatePulledTimeEntryViewModel chooses the target profile only where the entries name their owner
+            Assert.AreEqual("sender", pulledTimeEntries.Select(t => t.LogonName).Distinct().Single());
 
-            authentication.Identity = "receiver";
+            authentication = Setup.Authentication("receiver");
             Apply(service => service.ApplyTimeEntries(authentication, pulledTimeEntries.Select(t => t.ToTimeEntrySaveDto()).ToArray(),
                 pulledProjects.Select(p => p.ToProjectDto()).ToArray(), pulledCommonTasks.Select(t => t.ToTaskDto()).ToArray()));
             Assert.IsNull(cloud.MarkAsProcessed(ticket.AccessCode));

@@ -40,6 +40,8 @@ namespace TellaLin.Core.Services.SyncService
                     .Where(e => e.LastUpdate > lastSyncTime).ToList();
                 Guid defaultProjectId = Factory.ProjectService.GetDefaultProjectId(Connection);
                 entryDtos = entries.ToDtos<ITimeEntry, TimeEntryDto>();
+                foreach (TimeEntryDto entry in entryDtos)
+                    entry.LogonName = Identity.LogonName;
                 projectDtos = entries.Select(e => e.ProjectId).Where(id => id != defaultProjectId).Distinct()
                     .Select(id => Factory.ProjectService.LoadProject(Connection, id, true)).Where(p => p != null).ToDtos<IProject, ProjectDto>();
                 HashSet<Guid> taskIds = new HashSet<Guid>(entries.Select(e => e.TaskId));
