@@ -324,6 +324,11 @@ namespace TellaLin.Business
             for (int i = 0; i < sources.Count; i++)
             {
                 IProject source = sources[i];
+                if (source.ProjectName == ProjectStub.DEFAULT_PROJECT)
+                {
+                    projectIdLookup[source.Id] = common.Id;
+                    continue;
+                }
                 IProject target = targets.FirstOrDefault(p => p.Id == source.Id)
                                   ?? targets.FirstOrDefault(p => string.Equals(p.ProjectName, source.ProjectName, StringComparison.OrdinalIgnoreCase));
                 ProjectStub project = source.Clone<ProjectStub, IProject>();

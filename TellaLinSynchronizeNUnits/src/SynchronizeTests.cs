@@ -37,7 +37,7 @@ namespace TellaLin.Synchronize.NUnits
             LocalProjectDto[] projects;
             LocalTaskDto[] commonTasks;
             Assert.IsNull(info.SearchTimeEntriesForSynchronisation(out timeEntries, out projects, out commonTasks, authentication, DateTime.MinValue));
-            Assert.AreEqual(TestDatabase.Description, timeEntries.Single().Description);
+            CollectionAssert.AreEquivalent(new[] { TestDatabase.ProjectName, ProjectStub.DEFAULT_PROJECT }, projects.Select(p => p.ProjectName));
 
             TpSyncFault fault;
             SyncTicketDto ticket = cloud.PushTimeEntries(out fault, "en", Receiver, "sender", "TpDesktopClient",
@@ -62,7 +62,7 @@ namespace TellaLin.Synchronize.NUnits
             Assert.IsNotNull(cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
 
             Assert.IsNull(info.SearchTimeEntriesForSynchronisation(out timeEntries, out projects, out commonTasks, authentication, DateTime.MinValue));
-            Assert.AreEqual(TestDatabase.Description, timeEntries.Single().Description);
+            CollectionAssert.AreEquivalent(new[] { TestDatabase.ProjectName, ProjectStub.DEFAULT_PROJECT }, timeEntries.Select(t => t.ProjectName));
             info.Close();
             cloud.Close();
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using AraCrypt;
 using TellaLin.Business;
 using TellaLin.Business.Client;
@@ -15,8 +16,8 @@ namespace TellaLin.Synchronize.NUnits
 {
     /// <summary>
     /// Makes the tests' database anew (TestDb/TellaLin.SynchronizeTest.mdb) as the default connection: the sender (an
-    /// administrator, with the project "Sync" and one time entry on it), the receiver and the password-protected "guarded",
-    /// all registered for the trial.
+    /// administrator, with the project "Sync" and one time entry on it, another on the common task "Meeting" of the default
+    /// project), the receiver and the password-protected "guarded", all registered for the trial.
     /// </summary>
     public static class TestDatabase
     {
@@ -44,13 +45,10 @@ namespace TellaLin.Synchronize.NUnits
             project.ProjectName = ProjectName;
             project = Factory.ProjectService.SaveProject(connection, project);
 
-            ITimeEntry timeEntry = Factory.TimeEntryService.CreateNewTimeEntry(connection, sender, DateTime.Today);
-            timeEntry.ProjectId = project.Id;
-            timeEntry.LogonTime = DateTime.Today.AddHours(8);
-            timeEntry.LogoffTime = DateTime.Today.AddHours(12);
-            timeEntry.Description = Description;
-            TimeEntrySaveResult result;
-            Factory.TimeEntryService.SaveTimeEntry(connection, timeEntry, out result);
+            AddTimeEntry(connection, sender, project.Id, Guid.Empty, 8, Description);
+            Factory.ProjectService.SaveCommonTasks(connection, new List<ITask> { new TaskStub { Description = "Meeting" } });
+            AddTimeEntry(connection, sender, Factory.ProjectService.GetDefaultProjectId(connection),
+                Factory.ProjectService.GetCommonTasks(connection).Single().Id, 13, "Meeting entry");
 
             ClientFactory.TpClientGuiProvider.SetDefaultConnection(connection);
             Connection = connection;
@@ -62,6 +60,18 @@ namespace TellaLin.Synchronize.NUnits
             user.Rights = rights;
             user.Md5PassHash = passwordHash;
             return Factory.UserService.SaveUser(connection, user).Id;
+        }
+
+        private static void AddTimeEntry(ITellaLinConnection connection, Guid userId, Guid projectId, Guid taskId, int hour, string description)
+        {
+            ITimeEntry timeEntry = Factory.TimeEntryService.CreateNewTimeEntry(connection, userId, DateTime.Today);
+            timeEntry.ProjectId = projectId;
+            timeEntry.TaskId = taskId;
+            timeEntry.LogonTime = DateTime.Today.AddHours(hour);
+            timeEntry.LogoffTime = DateTime.Today.AddHours(hour + 2);
+            timeEntry.Description = description;
+            TimeEntrySaveResult result;
+            Factory.TimeEntryService.SaveTimeEntry(connection, timeEntry, out result);
         }
     }
 }

@@ -38,11 +38,10 @@ namespace TellaLin.Core.Services.SyncService
             {
                 List<ITimeEntry> entries = Factory.TimeEntryService.SearchTimeEntries(Connection, new TimeEntryFilterStub { UserId = Identity.Id })
                     .Where(e => e.LastUpdate > lastSyncTime).ToList();
-                Guid defaultProjectId = Factory.ProjectService.GetDefaultProjectId(Connection);
                 entryDtos = entries.ToDtos<ITimeEntry, TimeEntryDto>();
                 foreach (TimeEntryDto entry in entryDtos)
                     entry.LogonName = Identity.LogonName;
-                projectDtos = entries.Select(e => e.ProjectId).Where(id => id != defaultProjectId).Distinct()
+                projectDtos = entries.Select(e => e.ProjectId).Distinct()
                     .Select(id => Factory.ProjectService.LoadProject(Connection, id, true)).Where(p => p != null).ToDtos<IProject, ProjectDto>();
                 HashSet<Guid> taskIds = new HashSet<Guid>(entries.Select(e => e.TaskId));
                 taskDtos = Factory.ProjectService.GetAllCommonTasks(Connection).Where(t => taskIds.Contains(t.Id)).ToDtos<ITask, TaskDto>();
