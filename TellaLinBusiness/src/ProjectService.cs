@@ -312,9 +312,9 @@ namespace TellaLin.Business
             List<IProject> sources = (projects ?? new IProject[0]).ToList();
             List<ITask> commonSources = (newCommonTasks ?? new ITask[0]).ToList();
 
-            // Common tasks: found by name, added when missing; those a given list no longer has are deleted.
+            // Common tasks: found by name, added when missing; those named like one the list marks deleted are deleted.
             IProject common = Load(connection, GetDefaultProjectId(connection));
-            foreach (ITask task in common.TaskList.Where(t => newCommonTasks != null && !commonSources.Any(s => SameName(s, t))))
+            foreach (ITask task in common.TaskList.Where(t => commonSources.Any(s => s.IsDeleted && SameName(s, t))))
                 task.IsDeleted = true;
             foreach (ITask source in commonSources)
                 taskIdLookup[source.Id] = Match(common, source).Id;

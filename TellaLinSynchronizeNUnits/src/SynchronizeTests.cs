@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Transactions;
 using AraCrypt;
 using NUnit.Framework;
 using TellaLin.Business;
@@ -45,6 +46,11 @@ namespace TellaLin.Synchronize.NUnits
             Assert.IsNull(fault);
             Assert.Greater(ticket.ExpirationDate, DateTime.Now);
             Assert.IsNull(info.UpdateLastSyncDate(authentication));
+            // the receiver's own common task, which the upload doesn't name (out of the ambient transaction that Mono's WCF
+            // leaves on this thread, which would swallow the write)
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+                Factory.ProjectService.SaveCommonTasks(TestDatabase.Connection,
+                    Factory.ProjectService.GetCommonTasks(TestDatabase.Connection).Concat(new ITask[] { new TaskStub { Description = "Travel" } }));
 
             List<TimeEntryDto> pulledTimeEntries;
             List<ProjectDto> pulledProjects;
@@ -63,6 +69,7 @@ namespace TellaLin.Synchronize.NUnits
 
             Assert.IsNull(info.SearchTimeEntriesForSynchronisation(out timeEntries, out projects, out commonTasks, authentication, DateTime.MinValue));
             CollectionAssert.AreEquivalent(new[] { TestDatabase.ProjectName, ProjectStub.DEFAULT_PROJECT }, timeEntries.Select(t => t.ProjectName));
+            CollectionAssert.AreEquivalent(new[] { "Meeting", "Travel" }, Factory.ProjectService.GetCommonTasks(TestDatabase.Connection).Select(t => t.Description));
             info.Close();
             cloud.Close();
         }
