@@ -312,9 +312,9 @@ namespace TellaLin.Business
             List<IProject> sources = (projects ?? new IProject[0]).ToList();
             List<ITask> commonSources = (newCommonTasks ?? new ITask[0]).ToList();
 
-            // Common tasks: found by name, added when missing; those a given list no longer has are deleted.
+            // Common tasks: found by name, added when missing; those named like one the list marks deleted are deleted.
             IProject common = Load(connection, GetDefaultProjectId(connection));
-            foreach (ITask task in common.TaskList.Where(t => newCommonTasks != null && !commonSources.Any(s => SameName(s, t))))
+            foreach (ITask task in common.TaskList.Where(t => commonSources.Any(s => s.IsDeleted && SameName(s, t))))
                 task.IsDeleted = true;
             foreach (ITask source in commonSources)
                 taskIdLookup[source.Id] = Match(common, source).Id;
@@ -324,6 +324,11 @@ namespace TellaLin.Business
             for (int i = 0; i < sources.Count; i++)
             {
                 IProject source = sources[i];
+                if (source.ProjectName == ProjectStub.DEFAULT_PROJECT)
+                {
+                    projectIdLookup[source.Id] = common.Id;
+                    continue;
+                }
                 IProject target = targets.FirstOrDefault(p => p.Id == source.Id)
                                   ?? targets.FirstOrDefault(p => string.Equals(p.ProjectName, source.ProjectName, StringComparison.OrdinalIgnoreCase));
                 ProjectStub project = source.Clone<ProjectStub, IProject>();

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Transactions;
+using AraCrypt;
 using NUnit.Framework;
 using TellaLin.Business;
 using TellaLin.Core.Services.AuthenticationService.Dto;
@@ -36,7 +38,7 @@ namespace TellaLin.Synchronize.NUnits
             LocalProjectDto[] projects;
             LocalTaskDto[] commonTasks;
             Assert.IsNull(info.SearchTimeEntriesForSynchronisation(out timeEntries, out projects, out commonTasks, authentication, DateTime.MinValue));
-            Assert.AreEqual(TestDatabase.Description, timeEntries.Single().Description);
+            CollectionAssert.AreEquivalent(new[] { TestDatabase.ProjectName, ProjectStub.DEFAULT_PROJECT }, projects.Select(p => p.ProjectName));
 
             TpSyncFault fault;
             SyncTicketDto ticket = cloud.PushTimeEntries(out fault, "en", Receiver, "sender", "TpDesktopClient",
@@ -44,6 +46,11 @@ namespace TellaLin.Synchronize.NUnits
             Assert.IsNull(fault);
             Assert.Greater(ticket.ExpirationDate, DateTime.Now);
             Assert.IsNull(info.UpdateLastSyncDate(authentication));
+            // the receiver's own common task, which the upload doesn't name (out of the ambient transaction that Mono's WCF
+            // leaves on this thread, which would swallow the write)
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+                Factory.ProjectService.SaveCommonTasks(TestDatabase.Connection,
+                    Factory.ProjectService.GetCommonTasks(TestDatabase.Connection).Concat(new ITask[] { new TaskStub { Description = "Travel" } }));
 
             List<TimeEntryDto> pulledTimeEntries;
             List<ProjectDto> pulledProjects;
@@ -51,15 +58,18 @@ namespace TellaLin.Synchronize.NUnits
             Assert.AreEqual(TpSyncFaultReason.UnknownAccessCode,
                 cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, "WRONG1", Receiver).Reason);
             Assert.IsNull(cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
+            // ValidatePulledTimeEntryViewModel chooses the target profile only where the entries name their owner
+            Assert.AreEqual("sender", pulledTimeEntries.Select(t => t.LogonName).Distinct().Single());
 
-            authentication.Identity = "receiver";
+            authentication = Setup.Authentication("receiver");
             Apply(service => service.ApplyTimeEntries(authentication, pulledTimeEntries.Select(t => t.ToTimeEntrySaveDto()).ToArray(),
                 pulledProjects.Select(p => p.ToProjectDto()).ToArray(), pulledCommonTasks.Select(t => t.ToTaskDto()).ToArray()));
             Assert.IsNull(cloud.MarkAsProcessed(ticket.AccessCode));
             Assert.IsNotNull(cloud.PullTimeEntries(out pulledTimeEntries, out pulledProjects, out pulledCommonTasks, ticket.AccessCode, Receiver));
 
             Assert.IsNull(info.SearchTimeEntriesForSynchronisation(out timeEntries, out projects, out commonTasks, authentication, DateTime.MinValue));
-            Assert.AreEqual(TestDatabase.Description, timeEntries.Single().Description);
+            CollectionAssert.AreEquivalent(new[] { TestDatabase.ProjectName, ProjectStub.DEFAULT_PROJECT }, timeEntries.Select(t => t.ProjectName));
+            CollectionAssert.AreEquivalent(new[] { "Meeting", "Travel" }, Factory.ProjectService.GetCommonTasks(TestDatabase.Connection).Select(t => t.Description));
             info.Close();
             cloud.Close();
         }
@@ -94,6 +104,22 @@ namespace TellaLin.Synchronize.NUnits
             Assert.AreEqual(TestDatabase.ProjectName, Factory.ProjectService.LoadProject(TestDatabase.Connection, project.Id).ProjectName);
             info.Close();
             cloud.Close();
+        }
+
+        /// <summary>StartPageViewModel's logon of a protected profile: PasswordRequired shows the password box, the password logs on.</summary>
+        [Test]
+        public void LogOnWithPassword()
+        {
+            var service = Setup.AuthenticationClient();
+            TpAuthentication authentication = Setup.Authentication("guarded");
+            TpFault fault;
+            service.ValidateAuthentication(out fault, authentication);
+            Assert.AreEqual(AuthenticationFailure.PasswordRequired, ((TpAuthenticationFault)fault).Failure);
+
+            authentication.TpHashedPwd = Md5Crypt.ComputeHash(TestDatabase.Password);
+            CollectionAssert.Contains(service.ValidateAuthentication(out fault, authentication), "sync@access");
+            Assert.IsNull(fault);
+            service.Close();
         }
 
         /// <summary>Calls the duplex sync service and waits for its end; the client is aborted (Close of a duplex client hangs under Mono).</summary>

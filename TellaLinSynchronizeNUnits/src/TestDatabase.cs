@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using AraCrypt;
 using TellaLin.Business;
 using TellaLin.Business.Client;
 using TellaLin.Dao;
@@ -14,12 +16,14 @@ namespace TellaLin.Synchronize.NUnits
 {
     /// <summary>
     /// Makes the tests' database anew (TestDb/TellaLin.SynchronizeTest.mdb) as the default connection: the sender (an
-    /// administrator, with the project "Sync" and one time entry on it) and the receiver, both registered for the trial.
+    /// administrator, with the project "Sync" and one time entry on it, another on the common task "Meeting" of the default
+    /// project), the receiver and the password-protected "guarded", all registered for the trial.
     /// </summary>
     public static class TestDatabase
     {
         public const string ProjectName = "Sync";
         public const string Description = "Synchronized entry";
+        public const string Password = "secret";
 
         public static ITellaLinConnection Connection { get; private set; }
 
@@ -34,29 +38,40 @@ namespace TellaLin.Synchronize.NUnits
 
             Guid sender = AddUser(connection, "sender", UserRights.Admin);
             Guid receiver = AddUser(connection, "receiver", UserRights.Edit);
-            Factory.GetTpClientLicensingService(TpProducts.ApplicationKey).RegisterUsers(connection, new List<Guid> { sender, receiver });
+            Guid guarded = AddUser(connection, "guarded", UserRights.Edit, Md5Crypt.ComputeHash(Password));
+            Factory.GetTpClientLicensingService(TpProducts.ApplicationKey).RegisterUsers(connection, new List<Guid> { sender, receiver, guarded });
 
             IProject project = Factory.ProjectService.CreateProject(connection);
             project.ProjectName = ProjectName;
             project = Factory.ProjectService.SaveProject(connection, project);
 
-            ITimeEntry timeEntry = Factory.TimeEntryService.CreateNewTimeEntry(connection, sender, DateTime.Today);
-            timeEntry.ProjectId = project.Id;
-            timeEntry.LogonTime = DateTime.Today.AddHours(8);
-            timeEntry.LogoffTime = DateTime.Today.AddHours(12);
-            timeEntry.Description = Description;
-            TimeEntrySaveResult result;
-            Factory.TimeEntryService.SaveTimeEntry(connection, timeEntry, out result);
+            AddTimeEntry(connection, sender, project.Id, Guid.Empty, 8, Description);
+            Factory.ProjectService.SaveCommonTasks(connection, new List<ITask> { new TaskStub { Description = "Meeting" } });
+            AddTimeEntry(connection, sender, Factory.ProjectService.GetDefaultProjectId(connection),
+                Factory.ProjectService.GetCommonTasks(connection).Single().Id, 13, "Meeting entry");
 
             ClientFactory.TpClientGuiProvider.SetDefaultConnection(connection);
             Connection = connection;
         }
 
-        private static Guid AddUser(ITellaLinConnection connection, string logonName, UserRights rights)
+        private static Guid AddUser(ITellaLinConnection connection, string logonName, UserRights rights, string passwordHash = null)
         {
             IUser user = Factory.UserService.CreateUser(connection, logonName);
             user.Rights = rights;
+            user.Md5PassHash = passwordHash;
             return Factory.UserService.SaveUser(connection, user).Id;
+        }
+
+        private static void AddTimeEntry(ITellaLinConnection connection, Guid userId, Guid projectId, Guid taskId, int hour, string description)
+        {
+            ITimeEntry timeEntry = Factory.TimeEntryService.CreateNewTimeEntry(connection, userId, DateTime.Today);
+            timeEntry.ProjectId = projectId;
+            timeEntry.TaskId = taskId;
+            timeEntry.LogonTime = DateTime.Today.AddHours(hour);
+            timeEntry.LogoffTime = DateTime.Today.AddHours(hour + 2);
+            timeEntry.Description = description;
+            TimeEntrySaveResult result;
+            Factory.TimeEntryService.SaveTimeEntry(connection, timeEntry, out result);
         }
     }
 }
