@@ -122,13 +122,15 @@ namespace TellaLin.Facade.NUnits
 		[Test]
 		public void ImportReplacesCountriesOfTheSameNameAndAddsNewOnes()
 		{
-			CountryTree tree = new CountryTree("HolidayEditor");
-			tree.SetCountries(null, new List<ICountry> { Country("A"), Country("B") });
-			ICountry newA = Country("A", new EasterDayStub { Name = "Easter" });
-			tree.Merge(new List<ICountry> { newA, Country("C") });
-			List<ICountry> countries = tree.GetCountries();
-			CollectionAssert.AreEquivalent(new[] { "A", "B", "C" }, countries.ConvertAll(c => c.Name));
-			Assert.Contains(newA, countries);
+			using (CountryTree tree = new CountryTree("HolidayEditor"))
+			{
+				tree.SetCountries(null, new List<ICountry> { Country("A"), Country("B") });
+				ICountry newA = Country("A", new EasterDayStub { Name = "Easter" });
+				tree.Merge(new List<ICountry> { newA, Country("C") });
+				List<ICountry> countries = tree.GetCountries();
+				CollectionAssert.AreEquivalent(new[] { "A", "B", "C" }, countries.ConvertAll(c => c.Name));
+				Assert.Contains(newA, countries);
+			}
 		}
 
 		[Test]

@@ -33,6 +33,7 @@ namespace TellaLin.Facade.NUnits
     public class ProfilesTest
     {
         private readonly ITellaLinConnection connection = TestDatabaseProvider.DatabaseConnection;
+        private readonly List<ProfilesContent> contents = new List<ProfilesContent>();
 
         [TestFixtureSetUp]
         public void Initialize()
@@ -48,6 +49,14 @@ namespace TellaLin.Facade.NUnits
         public void LeaveTheWindowsFormsContext()
         {
             SynchronizationContext.SetSynchronizationContext(null);
+        }
+
+        /// <summary>The contents made here hold windows (handles) until they are disposed.</summary>
+        [TearDown]
+        public void DisposeContents()
+        {
+            contents.ForEach(content => content.Dispose());
+            contents.Clear();
         }
 
         [TearDown]
@@ -90,6 +99,7 @@ namespace TellaLin.Facade.NUnits
             object localize = typeof(LocalizedControl).GetField("localize", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(content);
             localize.GetType().GetProperty("Reader").SetValue(localize, PrilaVia.Windows.Localization.Singleton.GetReader("TellaLinProfiles"), null);
             content.CreateControl();
+            contents.Add(content);
             return content;
         }
 

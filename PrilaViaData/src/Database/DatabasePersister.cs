@@ -17,6 +17,8 @@ namespace PrilaVia.Data.Database
     public class DatabasePersister : IPersister
     {
         private readonly SqliteConnection connection;
+        // Disposed with the connection: a command left to the finalizer keeps the closed connection's file open.
+        private readonly List<IDbCommand> commands = new List<IDbCommand>();
 
         public DatabasePersister(string databaseFile)
         {
@@ -96,6 +98,7 @@ namespace PrilaVia.Data.Database
 
         public void Dispose()
         {
+            commands.ForEach(command => command.Dispose());
             connection.Dispose();
         }
 
@@ -103,6 +106,7 @@ namespace PrilaVia.Data.Database
         {
             IDbCommand command = connection.CreateCommand();
             command.CommandText = sql;
+            commands.Add(command);
             return command;
         }
 
