@@ -17,8 +17,6 @@ namespace PrilaVia.Data.Database
     public class DatabasePersister : IPersister
     {
         private readonly SqliteConnection connection;
-        // Disposed with the connection: a command left to the finalizer keeps the closed connection's file open.
-        private readonly List<IDbCommand> commands = new List<IDbCommand>();
 
         public DatabasePersister(string databaseFile)
         {
@@ -42,7 +40,8 @@ namespace PrilaVia.Data.Database
         public List<string> ExistingColumns(Type type)
         {
             List<string> columns = new List<string>();
-            using (IDataReader reader = Command("PRAGMA table_info([" + PropertyMap.Of(type).Table + "])").ExecuteReader())
+            using (IDbCommand command = Command("PRAGMA table_info([" + PropertyMap.Of(type).Table + "])"))
+            using (IDataReader reader = command.ExecuteReader())
                 while (reader.Read())
                     columns.Add(reader["name"].ToString());
             return columns;
@@ -53,10 +52,12 @@ namespace PrilaVia.Data.Database
             PropertyMap map = PropertyMap.Of(item.GetType());
             string names = string.Join(", ", map.Columns.Select(p => "[" + p.Name + "]"));
             string values = string.Join(", ", map.Columns.Select(p => "@" + p.Name));
-            IDbCommand command = Command("INSERT OR REPLACE INTO [" + map.Table + "] (" + names + ") VALUES (" + values + ")");
-            foreach (PropertyInfo column in map.Columns)
-                AddParameter(command, column.Name, column.GetValue(item, null));
-            command.ExecuteNonQuery();
+            using (IDbCommand command = Command("INSERT OR REPLACE INTO [" + map.Table + "] (" + names + ") VALUES (" + values + ")"))
+            {
+                foreach (PropertyInfo column in map.Columns)
+                    AddParameter(command, column.Name, column.GetValue(item, null));
+                command.ExecuteNonQuery();
+            }
             IEntity entity = item as IEntity;
             if (entity != null)
                 entity.IsNew = false;
@@ -65,40 +66,42 @@ namespace PrilaVia.Data.Database
         public IList Select(Type type, object criteria, IObjectFactory factory)
         {
             PropertyMap map = PropertyMap.Of(type);
-            IDbCommand command = Command("SELECT * FROM [" + map.Table + "]" + Where(criteria));
-            AddCriteria(command, criteria);
             IList result = new ArrayList();
-            using (IDataReader reader = command.ExecuteReader())
+            using (IDbCommand command = Command("SELECT * FROM [" + map.Table + "]" + Where(criteria)))
             {
-                while (reader.Read())
-                {
-                    object item = factory.Create(type);
-                    foreach (PropertyInfo column in map.Columns)
-                        column.SetValue(item, PropertyMap.FromColumn(reader[column.Name], column.PropertyType), null);
-                    IEntity entity = item as IEntity;
-                    if (entity != null)
-                        entity.IsNew = false;
-                    result.Add(item);
-                }
+                AddCriteria(command, criteria);
+                using (IDataReader reader = command.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        object item = factory.Create(type);
+                        foreach (PropertyInfo column in map.Columns)
+                            column.SetValue(item, PropertyMap.FromColumn(reader[column.Name], column.PropertyType), null);
+                        IEntity entity = item as IEntity;
+                        if (entity != null)
+                            entity.IsNew = false;
+                        result.Add(item);
+                    }
             }
             return result;
         }
 
         public int Delete(Type type, object criteria)
         {
-            IDbCommand command = Command("DELETE FROM [" + PropertyMap.Of(type).Table + "]" + Where(criteria));
-            AddCriteria(command, criteria);
-            return command.ExecuteNonQuery();
+            using (IDbCommand command = Command("DELETE FROM [" + PropertyMap.Of(type).Table + "]" + Where(criteria)))
+            {
+                AddCriteria(command, criteria);
+                return command.ExecuteNonQuery();
+            }
         }
 
         public void Execute(string sql)
         {
-            Command(sql).ExecuteNonQuery();
+            using (IDbCommand command = Command(sql))
+                command.ExecuteNonQuery();
         }
 
         public void Dispose()
         {
-            commands.ForEach(command => command.Dispose());
             connection.Dispose();
         }
 
@@ -106,7 +109,6 @@ namespace PrilaVia.Data.Database
         {
             IDbCommand command = connection.CreateCommand();
             command.CommandText = sql;
-            commands.Add(command);
             return command;
         }
 
