@@ -34,7 +34,7 @@ namespace TellaLin.Core.Services.NUnits
                 Assert.IsNull(service.LockSession(manager));
                 Assert.AreEqual("Reading", service.UnlockSession(out fault, manager).Description);
 
-                active.LogonTime = DateTime.Now.AddHours(-1);
+                active.LogonTime = new DateTime(Math.Max(DateTime.Now.AddHours(-1).Ticks, DateTime.Today.Ticks)); // today's entries are those begun today
                 Assert.AreEqual("Reading", service.ValidateAndSaveActiveTimeEntry(out fault, manager, active).Description);
                 service.ValidateAndSaveRestrictedActiveTimeEntry(out fault, manager, new TimeEntryRestrictedSaveDto { Id = active.Id, ProjectId = projectId, Description = "Writing" });
                 Assert.AreEqual("Writing", service.GetActiveTimeEntry(out fault, manager).Description);
@@ -42,7 +42,7 @@ namespace TellaLin.Core.Services.NUnits
                 Assert.IsNull(service.EndLogging(out fault, out committed, out today, manager));
                 Assert.IsNull(fault, fault == null ? null : fault.Message);
                 Assert.AreEqual("Writing", today.Single().Description);
-                Assert.AreEqual(1, today.Single().WorkTime, 0.1); // committedWorkTime: Mono's client reads no TimeSpan? (notes)
+                Assert.AreEqual((DateTime.Now - active.LogonTime).TotalHours, today.Single().WorkTime, 0.1); // committedWorkTime: Mono's client reads no TimeSpan? (notes)
             });
         }
 

@@ -43,7 +43,7 @@ namespace TellaLin.Studio.NUnits
             TpStudioServiceLocator.TpLoggingService(service =>
             {
                 active = service.StartWorkTimeLogging(out fault, out todayEntries, authentication, context.ActiveProjects.First().Id, Guid.Empty, string.Empty);
-                active.LogonTime = active.LogonTime.AddHours(-1);
+                active.LogonTime = new DateTime(Math.Max(DateTime.Now.AddHours(-1).Ticks, DateTime.Today.Ticks)); // today's entries are those begun today
                 service.ValidateAndSaveActiveTimeEntry(out fault, authentication, active);
                 active = service.EndLogging(out fault, out committedWorkTime, out todayEntries, authentication);
                 newEntry = service.CreateNewTimeEntry(out fault, authentication, DateTime.Today);

@@ -84,7 +84,7 @@ namespace TellaLin.Watcher.NUnits
 
             NorneRexServiceLocator.TpLoggingService(service =>
             {
-                active.LogonTime = active.LogonTime.AddHours(-1);
+                active.LogonTime = new DateTime(Math.Max(DateTime.Now.AddHours(-1).Ticks, DateTime.Today.Ticks)); // today's entries are those begun today
                 active = service.ValidateAndSaveActiveTimeEntry(out fault, Authentication, active);
                 active = service.StartBreakTimeLogging(out fault, Authentication);
             });

@@ -57,7 +57,8 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
             Assert.AreEqual(TimeEntryLoggingState.WorkTimeLogging, active.LoggingState);
 
             active.Description = "Invoices and letters";
-            active.LogonTime = active.LogonTime.AddHours(-1);
+            DateTime start = new DateTime(Math.Max(DateTime.Now.AddHours(-1).Ticks, DateTime.Today.Ticks)); // today's entries are those begun today
+            active.LogonTime = start;
             active = client.ValidateAndSaveActiveTimeEntry(out fault, admin, active);
             Assert.IsNull(fault);
             Assert.AreEqual(TimeEntryLoggingState.BreakTimeLogging, client.StartBreakTimeLogging(out fault, admin).LoggingState);
@@ -70,7 +71,7 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
             client.EndLogging(out fault, out committed, out today, admin);
             Assert.IsNull(fault);
             Assert.AreEqual("Invoices and letters", today.Last().Description);
-            Assert.GreaterOrEqual(today.Last().LogoffTime - today.Last().LogonTime, TimeSpan.FromHours(1));
+            Assert.That(today.Last().LogonTime, Is.EqualTo(start).Within(1).Minutes); // rounded to the minute
 
             client.StartWorkTimeLogging(out fault, out today, admin, TestDatabase.ProjectId, Guid.Empty, "Mistake");
             Assert.IsNull(client.CancelLogging(admin));
