@@ -108,8 +108,12 @@ namespace TellaLin.Synchronize.Core
 
         public static void Start()
         {
-            new Action(RunServiceHost).BeginInvoke(null, null);
-            StartEvent.WaitOne();
+            var runHost = new Action(RunServiceHost);
+            var asyncResult = runHost.BeginInvoke(null, null);
+            if (WaitHandle.WaitAny(new WaitHandle[] { StartEvent, asyncResult.AsyncWaitHandle }) == 1)
+            {
+                runHost.EndInvoke(asyncResult);
+            }
         }
 
         public static void Stop()
