@@ -32,9 +32,16 @@ namespace TellaLin.Synchronize.ViewModels
             InitializeProjects();
         }
 
+        private readonly object loadLock = new object();
+        private int pendingLoads;
+
         private void InitializeProjects()
         {
-            IsLoading = true;
+            lock (loadLock)
+            {
+                pendingLoads++;
+                IsLoading = true;
+            }
             MelneTixServiceLocator.TpSyncInfoService(service =>
                 service.BeginSearchProjectsForSynchronisation(MelneTixServiceLocator.Authentication, asyncResult =>
                 {
@@ -50,13 +57,21 @@ namespace TellaLin.Synchronize.ViewModels
                             AvailableProjects = new ObservableCollection<ProjectDto>(projects);
                             SyncedProjects = new ObservableCollection<ProjectDto>();
                         });
-                    IsLoading = false;
+                    lock (loadLock)
+                    {
+                        pendingLoads--;
+                        IsLoading = pendingLoads > 0;
+                    }
                 }, null));
         }
 
         private void InitializeCommonTasks()
         {
-            IsLoading = true;
+            lock (loadLock)
+            {
+                pendingLoads++;
+                IsLoading = true;
+            }
             MelneTixServiceLocator.CommonTaskService(service =>
                 service.BeginGetActiveCommonTasks(MelneTixServiceLocator.Authentication, asyncResult =>
                 {
@@ -68,7 +83,11 @@ namespace TellaLin.Synchronize.ViewModels
                     });
                     if (EvaluateFault(success, fault, new DynamicCommand(x => InitializeCommonTasks()), MelneTixServiceLocator.Authentication))
                         Dispatch(()=>CommonTasks = new ObservableCollection<TaskDto>(commonTasks));
-                    IsLoading = false;
+                    lock (loadLock)
+                    {
+                        pendingLoads--;
+                        IsLoading = pendingLoads > 0;
+                    }
                 }, null));
         }
 
