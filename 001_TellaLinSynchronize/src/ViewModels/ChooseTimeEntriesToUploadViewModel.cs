@@ -48,8 +48,9 @@ namespace TellaLin.Synchronize.ViewModels
                 syncService.BeginGetUseableSyncUserProfiles(MelneTixServiceLocator.Authentication, async =>
                                                                                                            { 
                     var fault = default(TpFault);         
-                     SecuredWebCall(syncService, () =>
-                                           ValidUserProfiles = syncService.EndGetUseableSyncUserProfiles(out fault, async));
+                     if (!SecuredWebCall(syncService, () =>
+                                           ValidUserProfiles = syncService.EndGetUseableSyncUserProfiles(out fault, async)))
+                         return;
                      if (fault != null)
                      {
                          Error = fault.Message;
@@ -60,9 +61,9 @@ namespace TellaLin.Synchronize.ViewModels
                         FirstOrDefault() ??
                         ValidUserProfiles.Where(up => up.LogonName == MelneTixServiceLocator.Authentication.TpUser).
                         FirstOrDefault() ??
-                        ValidUserProfiles.First();
+                        ValidUserProfiles.FirstOrDefault();
                      SelectedUserProfile = selectedUserProfile;
-                     SelectedSyncOption = SelectedUserProfile.LastSyncTime == DateTime.MinValue
+                     SelectedSyncOption = SelectedUserProfile == null || SelectedUserProfile.LastSyncTime == DateTime.MinValue
                             ? SyncOptions.First()
                             : SyncOptions.Where(so => so.Value == SyncOption.SyncSinceLastSynchronization).Single();
                  }
