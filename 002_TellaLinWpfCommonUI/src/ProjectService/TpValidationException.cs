@@ -11,6 +11,7 @@ namespace TellaLin.Wpf.Common.UI.ProjectService {
         private System.Collections.Generic.List<TellaLin.Common.Contract.Dto.ValidationDto> validationsField;
         
         [global::System.ComponentModel.BrowsableAttribute(false)]
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.List<TellaLin.Common.Contract.Dto.ValidationDto> validations {
             get {
                 return this.validationsField;
