@@ -124,9 +124,11 @@ namespace TellaLin.Xtras
 				{
 					return;
 				}
-				AssistentDialog dialog = new AssistentDialog("TpFlow");
-				dialog.StartAssistent(new TellaLin.Flow.WebUpdate.WebUpdateFoundControl(info, resultEnum), caption);
-				dialog.ShowDialog();
+				using (AssistentDialog dialog = new AssistentDialog("TpFlow"))
+				{
+					dialog.StartAssistent(new TellaLin.Flow.WebUpdate.WebUpdateFoundControl(info, resultEnum), caption);
+					dialog.ShowDialog();
+				}
 			}
 			catch (Exception exception)
 			{
@@ -288,6 +290,7 @@ namespace TellaLin.Xtras
 			else assistent.ShowDialog();
 			
 			bool isOk = assistent.DialogResult == DialogResult.OK;
+			assistent.Dispose();
 			
 			if(!isOk) {
                 // Restore last identity
@@ -322,10 +325,17 @@ namespace TellaLin.Xtras
                 // Restore last identity
                 if (originalConnection != null)
                 {
-                    IUser loggedUser = Factory.UserService.LoadUser(originalConnection, identity.Value);
+                    try
+                    {
+                        IUser loggedUser = Factory.UserService.LoadUser(originalConnection, identity.Value);
 
-                    ApplicationHelper.InitTellaLinPrincipal(originalConnection,ClientFactory.TpClientGuiProvider.GetLogonName(originalConnection));
-                    ApplicationHelper.SetTellaLinIdentity(originalConnection, loggedUser);
+                        ApplicationHelper.InitTellaLinPrincipal(originalConnection,ClientFactory.TpClientGuiProvider.GetLogonName(originalConnection));
+                        ApplicationHelper.SetTellaLinIdentity(originalConnection, loggedUser);
+                    }
+                    catch (Exception e)
+                    {
+                        Factory.TechLogService.LogWarning(typeof(TellaLinHelper), e.Message);
+                    }
                 }
 
 
@@ -357,6 +367,7 @@ namespace TellaLin.Xtras
 			if(parentWindow != null) assistent.ShowDialog(parentWindow);
 			else assistent.ShowDialog();
 			bool isOk = assistent.DialogResult == DialogResult.OK;
+			assistent.Dispose();
 			if(!isOk) {
 				if(originalConnection != null) {
 					try {
@@ -410,7 +421,7 @@ namespace TellaLin.Xtras
                 return null;
             }
 
-            string timestamp = DateTime.Now.ToString("yyyy-MM-dd hh-mm-ss");
+            string timestamp = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss");
             XmlElement element = (XmlElement)xmlDoc.SelectSingleNode("/configuration/log4net");
             if (element == null)
             {
