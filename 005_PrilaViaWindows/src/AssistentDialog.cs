@@ -45,6 +45,13 @@ namespace PrilaVia.Windows
         {
             this.businessTitle = title;
 
+            if (this.currentShownControl != null)
+            {
+                this.currentShownControl.OnCanFinishChanged -= new System.Action(OnCanFinishChanged);
+                this.currentShownControl.IsNextStepEnabledChanged -= new System.Action(OnIsNextStepEnabledChanged);
+                this.Controls.Remove(this.currentShownControl);
+            }
+
             // A fresh stack discards pages from any earlier run, so Back starts disabled.
             this.controlStack = new Stack();
 
