@@ -50,6 +50,10 @@ namespace TellaLin.SyncService.NUnits {
 
             TpFault fault = Sync(service => service.ApplyProjects(authentication, new ProjectDto[0], new TaskDto[0])).Fault;
             StringAssert.EndsWith("NotAllowedFunctionException", fault.FaultType);
+
+            authentication = new TpAuthentication(new CultureInfo("de-DE"), "norights", null);
+            fault = Sync(service => service.ApplyProjects(authentication, new ProjectDto[0], new TaskDto[0])).Fault;
+            StringAssert.EndsWith("NotAllowedFunctionException", fault.FaultType, "a user without rights, without his password");
         }
 
         [Test]

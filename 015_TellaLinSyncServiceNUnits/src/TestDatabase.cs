@@ -37,6 +37,7 @@ namespace TellaLin.SyncService.NUnits {
             while (userIds.Count < ProfileCount) {
                 userIds.Add(AddUser(connection, "user" + userIds.Count, UserRights.View, null));
             }
+            AddUser(connection, "norights", UserRights.None, Md5Crypt.ComputeHash("password"));
 
             Factory.GetTpClientLicensingService(TpProducts.ApplicationKey).RegisterUsers(connection, userIds);
             ClientFactory.TpClientGuiProvider.SetDefaultConnection(connection);

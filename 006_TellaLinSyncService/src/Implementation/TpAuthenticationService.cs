@@ -130,7 +130,16 @@ namespace TellaLin.SyncService.Implementation
 
         protected ITellaLinConnection Evaluate(TpAuthentication authentication, out TpFault fault, string neededRight = CAN_LOGON)
         {
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo(authentication.Culture);
+            try
+            {
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(authentication.Culture);
+            }
+            catch (ArgumentException ex)
+            {
+                Factory.TechLogService.LogException(GetType(), ex);
+                fault = new TpAuthenticationFault(AuthenticationFailure.UnexpectedException);
+                return null;
+            }
 
             object connection;
             if (OperationContext.Current.IncomingMessageProperties.TryGetValue("Connection", out connection) &&
@@ -317,7 +326,7 @@ namespace TellaLin.SyncService.Implementation
             switch (rights)
             {
                 case UserRights.NONE:
-                    return null;
+                    return new string[0];
 
                 case UserRights.VIEW_TIMES:
                     return importantViewRights;
