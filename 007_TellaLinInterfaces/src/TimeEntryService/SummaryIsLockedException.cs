@@ -24,7 +24,7 @@ namespace TellaLin.Interfaces.TimeEntryService
         /// Creates an SummaryIsLockedException
         /// </summary>
         public SummaryIsLockedException() :
-            base(typeof(SummaryIsLockedException), MESSAGE)
+            base(typeof(SummaryIsLockedException), MESSAGE, "the requested period")
         { }
 
         /// <summary>
