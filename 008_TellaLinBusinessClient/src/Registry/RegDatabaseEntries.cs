@@ -49,7 +49,7 @@ namespace TellaLin.Business.Client.Registry
 		public void Save()
 		{
 			string conn= connection;
-			if (conn.Length > 0)
+			if (!string.IsNullOrEmpty(conn))
 			{
 				string cypher= crypting.BinToHex(crypting.BinaryTransform(DB_KEY, conn));
 				this.WriteString("Connection", cypher);
