@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using TellaLin.UIDataModel.Settings;
 
@@ -58,6 +60,16 @@ namespace TellaLin.Business.Client.Registry
             return new Font(fontFamiliy, fontSize, (FontStyle)fontStyle);
         }
 
+        private Color GetColor(string key, Color defaultColor)
+        {
+            var name = GetString(key, defaultColor.Name);
+            var color = Color.FromName(name);
+            int argb;
+            if (!color.IsKnownColor && int.TryParse(name, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+                return Color.FromArgb(argb);
+            return color;
+        }
+
         private void SetFont(string key, Font font)
         {
             WriteString(key + "Familiy", font.FontFamily.Name);
@@ -75,7 +87,7 @@ namespace TellaLin.Business.Client.Registry
             AnonymizeUserInformations = GetBoolean("AnonymizeUserInformations", false);
             TitleText = GetString("TitleText", string.Empty);
             SubTitleText = GetString("SubTitleText", string.Empty);
-            EnabledUserProfiles = GetString("EnabledUserProfiles", string.Empty).Split('|').ToList();
+            EnabledUserProfiles = GetString("EnabledUserProfiles", string.Empty).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             ClosingCountdown = GetInteger("ClosingCountdown", 60);
 
 
@@ -84,10 +96,10 @@ namespace TellaLin.Business.Client.Registry
             InfoFont = GetFont("InfoFont", "Verdana", 10, FontStyle.Bold);
             TextFont = GetFont("TextFont", "Verdana", 12, FontStyle.Regular);
 
-            TitleFontColor = Color.FromName(GetString("TitleFontColor", Color.Black.Name));
-            SubTitleFontColor = Color.FromName(GetString("SubTitleFontColor", Color.Black.Name));
-            InfoFontColor = Color.FromName(GetString("InfoFontColor", Color.Black.Name));
-            TextFontColor = Color.FromName(GetString("TextFontColor", Color.Black.Name));
+            TitleFontColor = GetColor("TitleFontColor", Color.Black);
+            SubTitleFontColor = GetColor("SubTitleFontColor", Color.Black);
+            InfoFontColor = GetColor("InfoFontColor", Color.Black);
+            TextFontColor = GetColor("TextFontColor", Color.Black);
 
             int width = GetInteger("TpStudioWindowWidth", 910);
             int height = GetInteger("TpStudioWindowHeight", 640);
