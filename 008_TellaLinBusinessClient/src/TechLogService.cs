@@ -111,13 +111,11 @@ namespace TellaLin.Business.Client
         /// </summary>
         public void LogUndefinedState(Type callingClass, string method, params object[] state)
         {
-            if (!Log.IsErrorEnabled)
-                return;
-            if (state != null)
+            if (Log.IsErrorEnabled && state != null)
             {
                 Log.Error(callingClass.Name + "\t: Undefined state in method " + method + " = " + ParamsToString(state));
             }
-            else
+            else if (Log.IsErrorEnabled)
             {
                 Log.Error(callingClass.Name + "\t: Undefined state in method " + method);
 
