@@ -104,6 +104,7 @@ namespace TellaLin.Business.Client
             client.Headers.Add("user-agent", UserAgent);
             client.DownloadProgressChanged += downloadProgress;
             client.DownloadFileCompleted += downloadCompleted;
+            client.DownloadFileCompleted += (sender, e) => { client.DownloadProgressChanged -= downloadProgress; client.DownloadFileCompleted -= downloadCompleted; client.Dispose(); };
             client.DownloadFileAsync(new Uri(updateInfo.DownloadUrl), localInstallationFile);
 
             cancelDownload = client.CancelAsync;
