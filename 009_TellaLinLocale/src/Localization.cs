@@ -92,7 +92,11 @@ namespace TellaLin.Locale
         public string LocalizationSource
         {
             get { return localizationSource; }
-            set { localizationSource = value; }
+            set
+            {
+                localizationSource = value;
+                InitReader();
+            }
         }
 	}
 }
