@@ -90,8 +90,8 @@ namespace TellaLin.Locale
                 // Check to see if the executable's name is Devenv.
                 String exeName = System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath);
 
-                // Return a logical AND of the normal design mode, and the results of ProcessName test.
-                return base.DesignMode && exeName.Equals("devenv");
+                // Return a logical OR of the normal design mode, and the results of ProcessName test.
+                return base.DesignMode || exeName.Equals("devenv");
             }
         }
 
