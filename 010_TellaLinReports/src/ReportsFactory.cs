@@ -17,7 +17,7 @@ namespace TellaLin.Reports
 		private static void SetLocalization(string report, ref string original, string replacement)
 		{
 			string translated = ReportsFactory.Reader.GetRegisteredString(report, replacement);
-			original = original.Replace("#" + replacement + "#", translated);
+			original = original.Replace("#" + replacement + "#", System.Security.SecurityElement.Escape(translated));
 		}
 
 		private static string StartUpPath {
