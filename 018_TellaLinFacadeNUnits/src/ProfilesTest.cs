@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 using System.Security.Principal;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -256,6 +259,16 @@ namespace TellaLin.Facade.NUnits
             {
                 Thread.CurrentThread.CurrentUICulture = before;
             }
+        }
+
+        /// <summary>The HTML that Edit → Copy gives counts its offsets in bytes, so a name with umlauts ends where it says.</summary>
+        [Test]
+        public void CopiedHtmlOffsetsCountBytes()
+        {
+            IDataObject data = ClientFactory.UserExportService.CreateClipboardData(new List<UserColumn> { UserColumn.LogonName }, new List<IUser> { new UserStub { LogonName = "Jürgen Müller" } }, ViewingSystem.Gregorian, ClipboardCommand.Copy);
+            byte[] html = ((MemoryStream)data.GetData(DataFormats.Html)).ToArray();
+            int end = int.Parse(Regex.Match(Encoding.UTF8.GetString(html), @"EndFragment:(\d+)").Groups[1].Value);
+            StringAssert.StartsWith("<!--EndFragment", Encoding.UTF8.GetString(html, end, html.Length - end));
         }
 
         [Test]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 
 namespace TellaLin.UIDataModel.Clipboard
@@ -244,25 +245,25 @@ namespace TellaLin.UIDataModel.Clipboard
             int StartHTMLPos;
             StartHTMLPos = msg2.IndexOf("StartHTML") + 10;
             int StartHTMLVal;
-            StartHTMLVal = msg.IndexOf("<HTML>");
+            StartHTMLVal = Encoding.UTF8.GetByteCount(msg.Substring(0, msg.IndexOf("<HTML>")));
             msg2 = msg2.Insert(StartHTMLPos, String.Format("{0,-8:D}", StartHTMLVal));
 
             int EndHTMLPos;
             EndHTMLPos = msg2.IndexOf("EndHTML") + 8;
             int EndHTMLVal;
-            EndHTMLVal = msg.Length;
+            EndHTMLVal = Encoding.UTF8.GetByteCount(msg);
             msg2 = msg2.Insert(EndHTMLPos, String.Format("{0,-8:D}", EndHTMLVal));
 
             int FragmentStartPos;
             FragmentStartPos = msg2.IndexOf("StartFragment") + 14;
             int FragmentStartVal;
-            FragmentStartVal = msg.IndexOf("<!--STARTFRAG");
+            FragmentStartVal = Encoding.UTF8.GetByteCount(msg.Substring(0, msg.IndexOf("<!--STARTFRAG")));
             msg2 = msg2.Insert(FragmentStartPos, String.Format("{0,-8:D}", FragmentStartVal));
 
             int FragmentEndPos;
             FragmentEndPos = msg2.IndexOf("EndFragment") + 12;
             int FragmentEndVal;
-            FragmentEndVal = msg.IndexOf("<!--ENDFRAG");
+            FragmentEndVal = Encoding.UTF8.GetByteCount(msg.Substring(0, msg.IndexOf("<!--ENDFRAG")));
             msg2 = msg2.Insert(FragmentEndPos, String.Format("{0,-8:D}", FragmentEndVal));
 
             return msg2;
