@@ -28,12 +28,6 @@ namespace TellaLin.UIDataModel.Reports
     private readonly IWorkModel workModel;
 
     /// <summary>
-    /// A single stub shared by every instance built without a user; writing a user-backed property
-    /// on such an instance changes this shared object, and the change shows in all of them.
-    /// </summary>
-    private static readonly IUser EmptyUser = new UserStub();
-
-    /// <summary>
     /// Filled from the country and district at construction and not refreshed if those objects
     /// change later.
     /// </summary>
@@ -57,7 +51,7 @@ namespace TellaLin.UIDataModel.Reports
     public ReportSummary() {}
 
     /// <summary>
-    /// A null user is replaced by the shared stub, so user-backed properties read the stub's values
+    /// A null user is replaced by a new stub of its own, so user-backed properties read the stub's values
     /// instead of throwing. A null country or district gives an empty name. The summary and
     /// workModel are stored as given, and the properties forwarding to them need them to be
     /// non-null.
@@ -65,7 +59,7 @@ namespace TellaLin.UIDataModel.Reports
     public ReportSummary(ISummary sourceSummary, IUser sourceUser, ICountry country, IDistrict district, IWorkModel workModel)
     {
       summary = sourceSummary;
-      user = sourceUser ?? EmptyUser;
+      user = sourceUser ?? new UserStub();
       this.country = country;
       this.district = district;
       this.workModel = workModel;
@@ -975,7 +969,7 @@ namespace TellaLin.UIDataModel.Reports
 
     /// <summary>
     /// Expose the wrapped objects as given, so that a derived summary can be rebuilt from them;
-    /// User returns the shared stub when no user was passed.
+    /// User returns this instance's stub when no user was passed.
     /// </summary>
     public ISummary Summary
     {
