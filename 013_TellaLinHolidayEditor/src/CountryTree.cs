@@ -121,6 +121,7 @@ namespace TellaLin.HolidayEditor {
                 return;
             }
 
+            if (ownRootMenu != null) ownRootMenu.Dispose();
             ownRootMenu = new ContextMenu();
             ownRootMenu.MenuItems.Add(reader.GetRegisteredString(this, Resources.AddNew.ToString()), AddDistrict);
             ownRootMenu.MenuItems.Add(reader.GetRegisteredString(this, Resources.Edit.ToString()), EditDistrict);
@@ -242,6 +243,7 @@ namespace TellaLin.HolidayEditor {
 
                 var district = node.Tag as IDistrict;
                 InsertObject(district, data);
+                hasChanged = true;
 
                 // Raises AfterSelect for the node selected during the drag, so listeners reload
                 // the drop target.

@@ -112,6 +112,7 @@ namespace TellaLin.Facade.NUnits
 				tree.Drop(from, to, 0);
 				Assert.AreEqual(0, from.OfficialHolidays.Count, "moved");
 				Assert.AreEqual("X", to.OfficialHolidays[0].Name);
+				Assert.IsTrue(tree.HasChanged, "a drop is a change to save");
 
 				tree.Drop(to, from, 8);
 				Assert.AreEqual(1, to.OfficialHolidays.Count, "copied with Ctrl (key state 8)");
