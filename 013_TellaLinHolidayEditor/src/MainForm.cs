@@ -256,6 +256,10 @@ namespace TellaLin.HolidayEditor
       if (result == DialogResult.Yes)
       {
         this.privateSaveDb(this, EventArgs.Empty);
+        if (this.holidayView.HasChanged || this.countryTree.HasChanged)
+        {
+          result = DialogResult.Cancel;
+        }
       }
 
       return result;
@@ -588,8 +592,10 @@ namespace TellaLin.HolidayEditor
     {
       try
       {
-        LanguageSelection languageSelection = new LanguageSelection();
-        languageSelection.ShowDialog(this);
+        using (LanguageSelection languageSelection = new LanguageSelection())
+        {
+          languageSelection.ShowDialog(this);
+        }
       }
       catch (Exception ex)
       {
@@ -644,7 +650,7 @@ namespace TellaLin.HolidayEditor
       }
 
       IDistrict selectedDistrict = (IDistrict)this.countryTree.SelectedNode.Tag;
-      this.holidayView.SetHolidayList(selectedDistrict, (ICountry)this.countryTree.SelectedNode.Parent.Tag, currentYear);
+      this.holidayView.SetHolidayList(selectedDistrict, selectedDistrict == null ? null : (ICountry)this.countryTree.SelectedNode.Parent.Tag, currentYear);
 
       this.SetMenuItemEnabled();
     }
@@ -729,9 +735,13 @@ namespace TellaLin.HolidayEditor
 
     private void privateCloseDb(object sender, EventArgs e)
     {
-      CancelEventArgs args = new CancelEventArgs(true);
+      CancelEventArgs args = new CancelEventArgs(false);
 
       this.OnClosing(args);
+      if (args.Cancel)
+      {
+        return;
+      }
 
       this.Connection = Business.Factory.DatabaseProvider.CreateConnection();
       ApplicationHelper.InitTellaLinPrincipal(this.Connection, Business.Client.ClientFactory.TpClientGuiProvider.GetLogonName(this.Connection));
