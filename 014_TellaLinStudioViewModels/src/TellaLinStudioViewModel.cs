@@ -1214,8 +1214,11 @@ namespace TellaLin.Studio.ViewModels
                        {
                            // Stored before ActiveTimeEntry changes so that once the entry is gone,
                            // WorkTime shows the committed time instead of a recomputed one.
-                           lastWorktime = committedWorkTime;
-                           ActiveTimeEntry = timeEntry;
+                           lock (ActiveTimeEntryLock)
+                           {
+                               lastWorktime = committedWorkTime;
+                               ActiveTimeEntry = timeEntry;
+                           }
                            // Blocks this callback thread for the animation's duration before the
                            // list is rebuilt.
                            StartSaveAnimation();

@@ -559,8 +559,11 @@ namespace TellaLin.Watcher.ViewModels
                         () => timeEntry = service.EndEndLogging(out fault, out committedWorkTime, out todayEntries, async));
                     if (EvaluateFault(success, fault, StopRecordingCommand, Authentication))
                     {
-                        lastWorktime = committedWorkTime;
-                        ActiveTimeEntry = timeEntry;
+                        lock (ActiveTimeEntryLock)
+                        {
+                            lastWorktime = committedWorkTime;
+                            ActiveTimeEntry = timeEntry;
+                        }
                         StartAnimation(() => IndicateSaveAnimation = true, () => IndicateSaveAnimation = false, 700);
                         UpdateDailyEntries(todayEntries);
                     }
