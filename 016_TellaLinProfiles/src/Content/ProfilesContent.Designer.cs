@@ -230,7 +230,7 @@ namespace TellaLin.Profiles.Content
 			// 
 			// toolStripSeparator2
 			// 
-			this.controlState.SetControlKey(this.toolStripSeparator2, "toolStripMenuItem1");
+			this.controlState.SetControlKey(this.toolStripSeparator2, "toolStripSeparator2");
 			this.toolStripSeparator2.Name = "toolStripSeparator2";
 			this.toolStripSeparator2.Size = new System.Drawing.Size(259, 6);
 			// 
