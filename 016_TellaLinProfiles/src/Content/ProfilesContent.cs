@@ -353,12 +353,14 @@ namespace TellaLin.Profiles.Content
         {
             try
             {
-                var dlg = new AssistentDialog();
-                dlg.Tag = Connection;
-                dlg.StartAssistent(new AddUserProfileControl(), Reader.GetRegisteredString(this, "AddUserProfile"));
-                if (dlg.ShowDialog(this) == DialogResult.OK)
+                using (var dlg = new AssistentDialog())
                 {
-                    OnUpdateUserList(sender);
+                    dlg.Tag = Connection;
+                    dlg.StartAssistent(new AddUserProfileControl(), Reader.GetRegisteredString(this, "AddUserProfile"));
+                    if (dlg.ShowDialog(this) == DialogResult.OK)
+                    {
+                        OnUpdateUserList(sender);
+                    }
                 }
             }
             catch (Exception ex)
