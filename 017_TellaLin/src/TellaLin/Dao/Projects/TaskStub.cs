@@ -43,7 +43,7 @@ namespace TellaLin.Dao.Projects
                     if (!string.IsNullOrEmpty(t1.Description)
                         && !string.IsNullOrEmpty(t2.Description))
                         return t1.Description.CompareTo(t2.Description);
-                    return 0;
+                    return string.Compare(t1.Description, t2.Description);
                 }
             );
             list2.Sort(
@@ -52,7 +52,7 @@ namespace TellaLin.Dao.Projects
                     if (!string.IsNullOrEmpty(t1.Description)
                         && !string.IsNullOrEmpty(t2.Description))
                         return t1.Description.CompareTo(t2.Description);
-                    return 0;
+                    return string.Compare(t1.Description, t2.Description);
                 }
             );
 
