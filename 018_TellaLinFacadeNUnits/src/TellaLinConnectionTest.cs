@@ -16,6 +16,9 @@ namespace TellaLin.Facade.NUnits
             Assert.AreEqual("secret", connection.Password);
             Assert.AreEqual(@"TestDb\TellaLin.Test.mdb;PWD=secret", connection.Copy().ConnectionString);
             Assert.IsFalse(connection.IsEmpty);
+
+            connection.ConnectionString = @"TestDb\Other.mdb";
+            Assert.AreEqual(@"TestDb\Other.mdb", connection.DatabaseFile, "a failed open restores the file opened before");
         }
     }
 }

@@ -187,7 +187,7 @@ namespace TellaLin.Dao
                     string[] parts = value.Split(new char[] { ';' });
                     foreach (string part in parts)
                     {
-                        if (part.ToUpper().EndsWith(".MDB") && DatabaseFile == "")
+                        if (part.ToUpper().EndsWith(".MDB"))
                         {
                             DatabaseFile = part.Trim();
                         }
