@@ -244,6 +244,14 @@ namespace TellaLin.Dao.TimeEntries
             target.FilteredProjects = from.FilteredProjects;
             target.FilterTasks = from.FilterTasks;
             target.FilteredTasks = from.FilteredTasks;
+            target.FilterUsers = from.FilterUsers;
+            target.FilteredUsers = from.FilteredUsers;
+            target.ShowPublicHolidays = from.ShowPublicHolidays;
+            target.ShowWeekends = from.ShowWeekends;
+            target.ShowBreaks = from.ShowBreaks;
+            target.UserId = from.UserId;
+            target.ProjectId = from.ProjectId;
+            target.TaskId = from.TaskId;
         }
 
         public static void SetDefault(ITimeEntryFilter filter)
