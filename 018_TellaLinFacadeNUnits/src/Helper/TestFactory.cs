@@ -5,11 +5,13 @@ namespace TellaLin.Facade.NUnits.Helper
 {
 	public class TestFactory
 	{
+		private static readonly Random sharedRandom = new Random();
+
 		public static string CreateIdentifier(int length)
 		{
 			StringBuilder builder = new StringBuilder(length);
 			// ein uhrzeitabhängiger Random-Generierung
-			Random random = new Random();
+			Random random = sharedRandom;
 
 			for (int i = 0; i < length; i++)
 			{
