@@ -113,6 +113,8 @@ namespace TellaLin.Facade.NUnits
       timeEntry = Factory.TimeEntryService.SaveTimeEntry(connection, timeEntry,
         out result);
 
+      try
+      {
       List<ReportElement> reports = Service.SearchReports();
       foreach(ReportElement reportType in reports)
       {
@@ -135,8 +137,12 @@ namespace TellaLin.Facade.NUnits
         Export(report);
       }
 
-      Factory.TimeEntryService.DeleteTimeEntry(connection, timeEntry.Id);
-      Factory.ProjectService.DeleteProject(connection, project.Id);
+      }
+      finally
+      {
+        Factory.TimeEntryService.DeleteTimeEntry(connection, timeEntry.Id);
+        Factory.ProjectService.DeleteProject(connection, project.Id);
+      }
     }
   }
 }
