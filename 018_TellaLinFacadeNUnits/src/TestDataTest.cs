@@ -263,6 +263,10 @@ namespace TellaLin.Facade.NUnits
           XPathNodeIterator cells = nodes.Current.SelectChildren(XPathNodeType.Element);
           while (cells.MoveNext())
           {
+            string cellIndex = cells.Current.GetAttribute("Index",
+              "urn:schemas-microsoft-com:office:spreadsheet");
+            if (!string.IsNullOrEmpty(cellIndex))
+              column = int.Parse(cellIndex) - 1;
             row[column++] = cells.Current.Value;
           }
 
