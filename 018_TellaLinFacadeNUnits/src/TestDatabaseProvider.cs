@@ -201,6 +201,8 @@ namespace TellaLin.Facade.NUnits
 		public void TestDefaultConnection()
 		{
 			ITellaLinConnection oldConnection = ClientFactory.TpClientGuiProvider.GetDefaultConnection();
+			try
+			{
 
 			ITellaLinConnection newConnection = Factory.DatabaseProvider.CreateConnection();
 			newConnection.TpDatabaseType = TpDatabaseType.Access;
@@ -233,7 +235,11 @@ namespace TellaLin.Facade.NUnits
 			Assert.AreEqual(newConnection.TrustedConnection, defaultConnection.TrustedConnection, "TrustedConnection");
 			Assert.AreEqual(newConnection.UserName, defaultConnection.UserName, "UserName");
 			Assert.AreEqual(newConnection.DsnName, defaultConnection.DsnName, "DsnName");
-			ClientFactory.TpClientGuiProvider.SetDefaultConnection(oldConnection);
+			}
+			finally
+			{
+				ClientFactory.TpClientGuiProvider.SetDefaultConnection(oldConnection);
+			}
 		}
 
 	}
