@@ -81,10 +81,18 @@ namespace TellaLin.Watcher {
                     service.BeginValidateAuthentication(TellaLin.Watcher.Core.NorneRexServiceLocator.Authentication, asyncResult =>
                         {
                             TellaLin.Core.Services.AuthenticationService.Dto.TpFault fault = null;
-                            SecuredWebCall(service, () => service.EndValidateAuthentication(out fault, asyncResult));
+                            System.Exception callError = null;
+                            SecuredWebCall(service, () => {
+                                try { service.EndValidateAuthentication(out fault, asyncResult); }
+                                catch (System.Exception ex) { callError = ex; throw; }
+                            });
                             
                             var authenticationFault = fault as TellaLin.Core.Services.AuthenticationService.Dto.TpAuthenticationFault;
-                            if (fault == null || authenticationFault == null) {
+                            if (callError != null) {
+                                System.Windows.MessageBox.Show(callError.Message, TellaLin.Utils.ApplicationHelper.ProductLabel);
+                                exit = true;
+                            }
+                            else if (fault == null || authenticationFault == null) {
                                 System.Windows.MessageBox.Show(TellaLin.Watcher.Resources.StopWatchStrings.AccountNotSecured, TellaLin.Utils.ApplicationHelper.ProductLabel);
                                 exit = true;
                             }
