@@ -294,8 +294,11 @@ namespace TellaLin.Watcher.Dialogs
             {
                 // Runs after the constructor has bound cboTasks to TaskBinding, which is the list
                 // the TaskId setter searches.
-                TaskId = ActiveTimeEntry.TaskId;
-                Description = ActiveTimeEntry.Description;
+                if (ActiveTimeEntry != null)
+                {
+                    TaskId = ActiveTimeEntry.TaskId;
+                    Description = ActiveTimeEntry.Description;
+                }
 
                 var context = new ChangeProjectContext(user.Rights,
                     Factory.ConfigurationProvider.LoadTpProjectSettings(Connection),
