@@ -103,10 +103,10 @@ namespace TellaLin.Watcher.Threads
                         }
                         return;
                     case 1:
-                        if(interrupt != null)
+                        RemainderDelegate pending = Interlocked.Exchange(ref interrupt, null);
+                        if(pending != null)
                         {
-                            interrupt();
-                            interrupt = null;
+                            pending();
                         }
                         break;
                 }
