@@ -89,7 +89,7 @@ namespace TellaLin.Watcher.ViewModels
                     project = service.EndLoadProject(out fault, async);
                 });
 
-                if (EvaluateFault(securedWebCallSucceeded, fault, new DynamicCommand(sender => CreateNewProject()), Core.NorneRexServiceLocator.Authentication))
+                if (EvaluateFault(securedWebCallSucceeded, fault, new DynamicCommand(sender => LoadExistingProject(projectId)), Core.NorneRexServiceLocator.Authentication))
                 {
                     Project = project;
                     InitializeProjectData();
@@ -172,6 +172,8 @@ namespace TellaLin.Watcher.ViewModels
 
         private Guid Context { get; set; }
 
+        private Guid TaskContext { get; set; }
+
         public string ProjectName { get { return GetPropertyValue(() => ProjectName); } set { SetPropertyValue(() => ProjectName, value); } }
 
         public ICommand SaveCommand { get { return GetPropertyValue(() => SaveCommand); } set { SetPropertyValue(() => SaveCommand, value); } }
@@ -236,8 +238,8 @@ namespace TellaLin.Watcher.ViewModels
 
             if (task != null)
             {
-                Context = Guid.NewGuid();
-                EventAggregator.PublishMessage(new NavigateToEditTaskView(Context, task.Entity));
+                TaskContext = Guid.NewGuid();
+                EventAggregator.PublishMessage(new NavigateToEditTaskView(TaskContext, task.Entity));
             }
         }
 
@@ -250,13 +252,13 @@ namespace TellaLin.Watcher.ViewModels
 
         public void ExecuteAddNewEntryCommand(object sender, ExecutedRoutedEventArgs eventArgs)
         {
-            Context = Guid.NewGuid();
-            EventAggregator.PublishMessage(new NavigateToEditTaskView(Context));
+            TaskContext = Guid.NewGuid();
+            EventAggregator.PublishMessage(new NavigateToEditTaskView(TaskContext));
         }
 
         public void Handle(ApplyTaskEvent message)
         {
-            if (message.Context != Context)
+            if (message.Context != TaskContext)
             {
                 return;
             }
