@@ -189,7 +189,7 @@ namespace TellaLin.Watcher.Views {
                                 // wurde hinzugefügt weil eventuell vorhandene Inaktive BS kein Monitor sind
                         Dock(TaskBarEdge.Left, 0);
             }
-            switch (pinStyle) {
+            switch (PinStyle) {
                 case PinStyle.Pinned:
                 case PinStyle.Transparent:
                     // Do nothing
