@@ -232,7 +232,7 @@ namespace TellaLin.Wpf.Common.UI.ProjectService {
 namespace TellaLin.Wpf.Common.UI.ProjectService {
     
     
-#if false // contracts.example version of IProjectService: Reference.2.cs holds the served one (tempuri)
+#if false // contracts.example version of IProjectService: IProjectService.cs holds the served one (tempuri)
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ProjectService.IProjectService")]
     public interface IProjectService {
