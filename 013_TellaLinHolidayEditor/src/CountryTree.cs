@@ -274,8 +274,8 @@ namespace TellaLin.HolidayEditor {
                 if (parentDistrict != null) {
                     // If another district of this country, with a different Id, already has the
                     // name, the new entry is not added.
-                    var distinctDistrviftNode = FindDistinctDistrictWithName(parentDistrict, district);
-                    if (distinctDistrviftNode == null) {
+                    var distinctDistrictNode = FindDistinctDistrictWithName(parentDistrict, district);
+                    if (distinctDistrictNode == null) {
                         parentDistrict.Districts.Add(district);
                         SelectedNode.Nodes.Add(node);
                     }
