@@ -15,7 +15,7 @@ run TellaLinFacadeNUnits.dll -run=TellaLin.Facade.NUnits.TestDatabaseProvider.Cr
 # ReportServiceTest renders reports, UpdateServiceTest updates the 1.82 database file, and three tests of
 # TpClientLicensingServiceTest add licence keys that don't verify; its fourth test (an invalid key is refused) runs.
 leave_out="ReportServiceTest|UpdateServiceTest|TpClientLicensingServiceTest"
-fixtures=$(grep -l "\[TestFixture" ../018_TellaLinFacadeNUnits/src/*.cs | xargs grep -ho "public class [A-Za-z]*" \
+fixtures=$(grep -l "\[TestFixture" ../TellaLinFacadeNUnits/src/*.cs | xargs grep -ho "public class [A-Za-z]*" \
   | awk '{print "TellaLin.Facade.NUnits." $3}' | grep -Ev "\.($leave_out)$" | paste -sd, -)
 run TellaLinFacadeNUnits.dll -exclude=Initial,InitialSqlServer \
   -run=$fixtures,TellaLin.Facade.NUnits.TpClientLicensingServiceTest.TestApplicationLicenseException
