@@ -5,13 +5,13 @@ cd "$(dirname "$0")"
 dotnet build TellaLin.sln -nologo -v q || exit 1
 export MONO_IOMAP=all
 runner=$(ls -d ~/.nuget/packages/nunit.runners/2.6.4/tools)/nunit-console.exe
-# Fresh settings (%APPDATA%) and a fresh test database, made by 018's own CreateAccessDatabase.
+# Fresh settings (%APPDATA%) and a fresh test database, made by TellaLinFacadeNUnits' own CreateAccessDatabase.
 export XDG_CONFIG_HOME=$(mktemp -d)
 cd bin
 rm -rf TestDb Setup.xml TestResult.xml
 run() { timeout 1800 xvfb-run -a mono "$runner" -nologo -labels "$@"; }
 run TellaLinFacadeNUnits.dll -run=TellaLin.Facade.NUnits.TestDatabaseProvider.CreateAccessDatabase -xml=Setup.xml
-# Every fixture of 018 but those that need what this machine lacks (README, "Tests left out"):
+# Every fixture of TellaLinFacadeNUnits but those that need what this machine lacks (README, "Tests left out"):
 # ReportServiceTest renders reports, UpdateServiceTest updates the 1.82 database file, and three tests of
 # TpClientLicensingServiceTest add licence keys that don't verify; its fourth test (an invalid key is refused) runs.
 leave_out="ReportServiceTest|UpdateServiceTest|TpClientLicensingServiceTest"

@@ -16,7 +16,7 @@ namespace TellaLin.Business
     /// The licences of one application (its key) in a database.
     /// Without application licences the database runs on a trial of 31 days, which starts when the first
     /// users are registered (its start is kept as the AppVersion row of the application key, and stays).
-    /// Application licences are the keys that 019's Registration verifies; they are verified again
+    /// Application licences are the keys that TpRegister's Registration verifies; they are verified again
     /// whenever they are used, so only the verified count, end and version count. Users are registered
     /// for a licence one key each.
     /// </summary>

@@ -17,7 +17,7 @@ using TellaLin.Xtras;
 namespace TellaLin.Facade.NUnits
 {
 	/// <summary>
-	/// The rules of the holiday editor's jobs (013), on its own controls; they read the "HolidayEditor" texts.
+	/// The rules of the holiday editor's jobs (`TellaLinHolidayEditor/`), on its own controls; they read the "HolidayEditor" texts.
 	/// </summary>
 	[TestFixture]
 	public class HolidayEditorTest

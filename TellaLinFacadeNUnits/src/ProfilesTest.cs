@@ -29,7 +29,7 @@ using TellaLin.Xtras;
 namespace TellaLin.Facade.NUnits
 {
     /// <summary>
-    /// The rules of Profiles' jobs (016) on its own dialogs and content, on the test database; users made here are
+    /// The rules of Profiles' jobs (`TellaLinProfiles/`) on its own dialogs and content, on the test database; users made here are
     /// named "profiles..." and removed afterwards.
     /// </summary>
     [TestFixture]

@@ -12,7 +12,7 @@ using TellaLin.Interfaces.Core;
 
 namespace TellaLin.Facade.NUnits
 {
-    /// <summary>011 TpCommand's commands on the test database, as its Main runs them (the default connection).</summary>
+    /// <summary>TpCommand's commands on the test database, as its Main runs them (the default connection).</summary>
     [TestFixture]
     public class TpCommandTest : BaseInterfaceTest<object>
     {

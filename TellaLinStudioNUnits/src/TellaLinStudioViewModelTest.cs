@@ -10,7 +10,7 @@ using TellaLin.Studio.Core;
 namespace TellaLin.Studio.NUnits
 {
     /// <summary>
-    /// What TellaLinStudioViewModel's commands call, through TpStudioServiceLocator, where 002's client tests don't: sign
+    /// What TellaLinStudioViewModel's commands call, through TpStudioServiceLocator, where TellaLinWpfCommonUI's client tests don't: sign
     /// in a profile (a protected one wants its password), stop a recording, add a new entry and delete today's. The view
     /// model calls the Begin/End forms of these operations; under Mono's WCF those fail where an operation
     /// has an out parameter, so the tests call the same operations in their plain form.

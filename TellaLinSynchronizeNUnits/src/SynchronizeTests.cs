@@ -19,7 +19,7 @@ namespace TellaLin.Synchronize.NUnits
 {
     /// <summary>
     /// The upload and download jobs as Synchronize's view models join them: the local sync info service finds what to
-    /// send, 001's mappings and cloud client push it to the stand-in, which hands out the access code; the receiver pulls
+    /// send, TellaLinSynchronize's mappings and cloud client push it to the stand-in, which hands out the access code; the receiver pulls
     /// it with e-mail address and code, the local sync service applies it, and the ticket is marked as processed.
     /// </summary>
     [TestFixture]

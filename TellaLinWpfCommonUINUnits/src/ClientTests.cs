@@ -20,7 +20,7 @@ using Services = TellaLin.Core.Services;
 
 namespace TellaLin.Wpf.Common.UI.NUnits {
     /// <summary>
-    /// The jobs of 002's generated clients against the hosted Core.Services, one test a client. The view models call the
+    /// The jobs of TellaLinWpfCommonUI's generated clients against the hosted Core.Services, one test a client. The view models call the
     /// Begin/End forms; under Mono's WCF those fail where the operation has an out parameter (the request is built with
     /// the synchronous method's parameter positions), so the tests call the synchronous forms of the same operations.
     /// </summary>

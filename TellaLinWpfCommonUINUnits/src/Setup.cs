@@ -9,7 +9,7 @@ using TellaLin.Xtras;
 
 namespace TellaLin.Wpf.Common.UI.NUnits {
     /// <summary>
-    /// Makes the test database and hosts the Core.Services the 002 clients call, each on net.tcp on 127.0.0.1 on a port of
+    /// Makes the test database and hosts the Core.Services the TellaLinWpfCommonUI clients call, each on net.tcp on 127.0.0.1 on a port of
     /// its own from 8750 (Mono's net.tcp can't share a port between hosts; named pipes fail under Mono).
     /// </summary>
     [SetUpFixture]
@@ -36,7 +36,7 @@ namespace TellaLin.Wpf.Common.UI.NUnits {
             hosts.ForEach(host => host.Abort());
         }
 
-        /// <summary>A binding and address for a 002 client of the given service, as its constructor takes them.</summary>
+        /// <summary>A binding and address for a TellaLinWpfCommonUI client of the given service, as its constructor takes them.</summary>
         public static NetTcpBinding Binding {
             get { return new NetTcpBinding(SecurityMode.None); }
         }

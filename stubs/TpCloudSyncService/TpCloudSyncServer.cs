@@ -1,5 +1,5 @@
 /*
- * Stand-in for the cloud sync service (TpCloudSyncService) that 001 Synchronize calls: the real server is not
+ * Stand-in for the cloud sync service (TpCloudSyncService) that Synchronize calls: the real server is not
  * in this repository. It serves the operations of Synchronize's client contract (TpCloudSyncService.ITpSyncService)
  * on basicHttp at http://127.0.0.1:<CloudSyncServicePort>/TpCloudSyncService. It keeps what is pushed, in memory,
  * under an access code that it hands out with the sender's e-mail address, gives it back on pull to that address

@@ -8,7 +8,7 @@ using TellaLin.Wpf.Common.UI.NavigationEvents;
 namespace TellaLin.Studio.Core
 {
     /// <summary>
-    /// Navigates between the Studio's views: start (the first page of MainWindow), recording, closing, and 002's
+    /// Navigates between the Studio's views: start (the first page of MainWindow), recording, closing, and TellaLinWpfCommonUI's
     /// password prompt, time-entry editors and logging configuration, each with its message as the page's extra data.
     /// </summary>
     public class TpStudioController : BaseController,

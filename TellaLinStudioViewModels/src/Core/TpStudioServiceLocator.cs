@@ -15,7 +15,7 @@ namespace TellaLin.Studio.Core
 {
     /// <summary>
     /// Hands out the clients of the services TpStudioServiceHoster hosts ("TcpBinding" endpoints of the app.config),
-    /// and the delegates through which 002's view models call them.
+    /// and the delegates through which TellaLinWpfCommonUI's view models call them.
     /// </summary>
     public class TpStudioServiceLocator
     {

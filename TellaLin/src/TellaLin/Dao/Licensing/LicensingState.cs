@@ -17,7 +17,7 @@ namespace TellaLin.Dao.Licensing
 		LicensingStart = FreshlyInstalled,
 		Licensed = RegisteredPermanently,
 		Unlicensed = UnlicensedUser,
-		// Names used by 006's sync service
+		// Names used by TellaLinSyncService's sync service
 		LICENSE_EMPTY = FreshlyInstalled,
 		LICENSE_MAXIMUM_REACHED = RegisteredFor31Days,
 		USER_LICENSE_PERIOD_OVER = RegisteredForTrial,

@@ -12,7 +12,7 @@ namespace TellaLin.Dao.Users
         Administrative = 3,
         CreateTimes = Edit,
         Clocking = Edit,
-        // Downgrade targets of 011/016 (CheckLicense, password refused): all rights withdrawn.
+        // Downgrade targets of TpCommand and Profiles (CheckLicense, password refused): all rights withdrawn.
         All = None,
         AllRights = None,
         Nothing = None,
@@ -22,7 +22,7 @@ namespace TellaLin.Dao.Users
         Administrator = Admin,
         Administrate = Admin,
         ManageUsers = Admin,
-        // Names used by 006's sync service
+        // Names used by TellaLinSyncService's sync service
         NONE = None,
         VIEW_TIMES = View,
         ENTER_DELETE_TIMES = Edit,

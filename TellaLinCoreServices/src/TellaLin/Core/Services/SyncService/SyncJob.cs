@@ -10,7 +10,7 @@ using TellaLin.Interfaces.SyncService;
 namespace TellaLin.Core.Services.SyncService
 {
     /// <summary>
-    /// A sync job of the sync services (006's and the in-process one): authenticates the caller, applies the projects or
+    /// A sync job of the sync services (TellaLinSyncService's and the in-process one): authenticates the caller, applies the projects or
     /// time entries it sends to the identity's database through the business layer's sync services, and tells the
     /// caller's callback the progress in percent and how it ended (the authentication's fault, or the job's exception).
     /// </summary>
