@@ -117,6 +117,42 @@ namespace TellaLin.Facade.NUnits
 				tree.Drop(to, from, 8);
 				Assert.AreEqual(1, to.OfficialHolidays.Count, "copied with Ctrl (key state 8)");
 				Assert.AreEqual("X", from.OfficialHolidays[0].Name);
+
+				tree.Drop(to, from, 0);
+				Assert.AreEqual(1, to.OfficialHolidays.Count, "a move onto a holiday of the same name keeps it");
+			}
+		}
+
+		[Test]
+		public void CutHolidaysArePastedIntoAnotherRegionAsAChange()
+		{
+			ICountry from = Country("A", new FixHolidayStub { Name = "X", Day = 1, Month = 5 }, new FixHolidayStub { Name = "Y", Day = 2, Month = 5 });
+			ICountry to = Country("B", new FixHolidayStub { Name = "X", Day = 3, Month = 5 });
+			using (Form form = new Form())
+			{
+				HolidayView view = new HolidayView("HolidayEditor");
+				form.Controls.Add(view);
+				form.Show();
+				view.SetHolidayList(from, null, 2026);
+				foreach (ListViewItem item in view.Items)
+					item.Selected = true;
+				view.CutHoliday(null, EventArgs.Empty);
+				view.SetHolidayList(to, null, 2026);
+				view.PasteHoliday(null, EventArgs.Empty);
+				CollectionAssert.AreEquivalent(new[] { "X" }, from.OfficialHolidays.ConvertAll(h => h.Name), "X stays, as B has an X");
+				CollectionAssert.AreEquivalent(new[] { "X", "Y" }, to.OfficialHolidays.ConvertAll(h => h.Name));
+				Assert.IsTrue(view.HasChanged, "a paste is a change to save");
+			}
+		}
+
+		[Test]
+		public void DoubleClickWithNoRegionSelectedOpensNothing()
+		{
+			using (CountryTree tree = new CountryTree("HolidayEditor"))
+			{
+				tree.SetCountries(null, new List<ICountry> { Country("A") });
+				tree.SelectedNode = null;
+				typeof(CountryTree).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { EventArgs.Empty });
 			}
 		}
 

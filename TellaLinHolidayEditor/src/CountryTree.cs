@@ -197,8 +197,9 @@ namespace TellaLin.HolidayEditor {
         protected override void OnDoubleClick(EventArgs e) {
             base.OnDoubleClick(e);
 
-            // The root has no Tag and is excluded; every other node opens the edit dialog.
-            if (SelectedNode != rootNode) {
+            // The root has no Tag and is excluded, as is a double-click with no node selected; every
+            // other node opens the edit dialog.
+            if (SelectedNode != null && SelectedNode != rootNode) {
                 EditDistrict(null, null);
             }
         }
@@ -359,15 +360,15 @@ namespace TellaLin.HolidayEditor {
         }
 
         /// <summary>
-        /// When the payload is marked as cut, each holiday is removed from the source region; a
-        /// copy is then added to the target only if the target has no holiday of the same name.
+        /// A copy of each holiday is added to the target only if the target has no holiday of the
+        /// same name; when the payload is marked as cut, only a holiday so added leaves the source region.
         /// </summary>
         private static void InsertObject(IDistrict district, HolidayClipboardData data) {
             foreach (IOfficialHoliday holiday in data.Holidays) {
-                if (data.MarkedAsCut) {
+                var existingHoliday = HolidayView.FindHolidayWithName(district, holiday.Name);
+                if (data.MarkedAsCut && existingHoliday == null) {
                     data.Parent.OfficialHolidays.Remove(holiday);
                 }
-                var existingHoliday = HolidayView.FindHolidayWithName(district, holiday.Name);
                 if (existingHoliday == null) {
                     district.OfficialHolidays.Add(holiday.Copy());
                 }

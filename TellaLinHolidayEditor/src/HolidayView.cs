@@ -254,14 +254,15 @@ namespace TellaLin.HolidayEditor
 		{
             foreach (IOfficialHoliday entry in data.Holidays)
             {
-                if (data.MarkedAsCut)
-                    data.Parent.OfficialHolidays.Remove(entry);
-                
                 IOfficialHoliday duplicate = FindHolidayWithName(district, entry.Name);
+
+                if (data.MarkedAsCut && duplicate == null)
+                    data.Parent.OfficialHolidays.Remove(entry);
                 
                 if (duplicate == null)
                     district.OfficialHolidays.Add((IOfficialHoliday)entry.Copy());
             }
+            this.HasChanged = true;
             SetHolidayList(district, country, currentYear);
 		}
 
