@@ -20,5 +20,14 @@ namespace TellaLin.Facade.NUnits
             connection.ConnectionString = @"TestDb\Other.mdb";
             Assert.AreEqual(@"TestDb\Other.mdb", connection.DatabaseFile, "a failed open restores the file opened before");
         }
+
+        [Test]
+        public void SqlServer2000ConnectionKeepsItsType()
+        {
+            TellaLinConnection connection = new TellaLinConnection("ODBC;DSN=tp;WSID=server;DATABASE=tp") { TpDatabaseType = TpDatabaseType.SqlServer2000 };
+            Assert.AreEqual(TpDatabaseType.SqlServer2000, connection.Copy().TpDatabaseType, "copied");
+            connection.ConnectionString = "ODBC;DSN=tp;WSID=other;DATABASE=tp";
+            Assert.AreEqual(TpDatabaseType.SqlServer2000, connection.TpDatabaseType, "another string");
+        }
     }
 }

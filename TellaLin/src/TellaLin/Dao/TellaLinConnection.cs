@@ -142,7 +142,7 @@ namespace TellaLin.Dao
 
         public new ITellaLinConnection Copy()
         {
-            return new TellaLinConnection(ConnectionString);
+            return new TellaLinConnection(ConnectionString) { TpDatabaseType = TpDatabaseType };
         }
 
         public new string ConnectionString
@@ -229,7 +229,7 @@ namespace TellaLin.Dao
                                 part.Substring(part.IndexOf("=") + 1).ToLower() == "yes" ? true : false;
                         }
                     }
-                    TpDatabaseType = TpDatabaseType.SqlServer;
+                    TpDatabaseType = TpDatabaseType == TpDatabaseType.SqlServer2000 ? TpDatabaseType.SqlServer2000 : TpDatabaseType.SqlServer;
                 }
                 else if (value.Trim().ToLower().StartsWith("web;"))
                 {
